@@ -1,0 +1,21 @@
+using UnityEngine;
+using ArabicSupport;
+
+//Example GUITextCS
+
+public class FixGUITextCS : MonoBehaviour {
+
+	public string text ;
+	public bool tashkeel = true;
+	public bool hinduNumbers = true;
+
+	// Use this for initialization
+	void Start () {
+		// Shaped once at Start; later changes to text are not shown.
+		gameObject.GetComponent<GUIText> ().text =  ArabicFixer.Fix (text,tashkeel,hinduNumbers);
+	}
+	
+	// Update is called once per frame
+	void Update () {	
+	}
+}
