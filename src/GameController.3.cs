@@ -130,11 +130,10 @@ public partial class GameController : MonoBehaviour
             }
         }
 
-        // This assumes the text contains a '.'. A result with no point, such as a value that
-        // already fills all its digits, would make IndexOf return -1 and Remove would throw. The
-        // number is formatted with the current culture, so a separator other than '.' would also
-        // fail here.
-        if (decimalCategory != GameLanguage.DecimalCategory.period)
+        // The point is swapped for the language's separator. A result with no point, such as a
+        // value that already fills all its digits ("127"), is left as it is. The number is
+        // formatted with the current culture, which is expected to write a '.'.
+        if (decimalCategory != GameLanguage.DecimalCategory.point && weightRounded.Contains("."))
         {
             int decimalLoc = weightRounded.IndexOf('.');
             weightRounded = weightRounded.Remove(decimalLoc, 1);
@@ -455,6 +454,64 @@ public partial class GameController : MonoBehaviour
             shuffledNums[r] = tmp;
         }
         return shuffledNums;
+    }
+
+    /// <summary>
+    /// The screenshot autoplay tool. Each call starts the next game, which answers
+    /// autoPlayQuestionNumMax questions by itself and then calls this again. After the last game
+    /// the games are played again in the next language; after the last language autoplay ends at
+    /// the home screen.
+    /// </summary>
+    public void AutoPlay()
+    {
+        GameFormat[] autoPlayFormats = { periodicTableGameFormat, periodicTableGameFormat, multipleChoiceGameFormat, periodicTableGameFormat, multipleChoiceGameFormat, multipleChoiceGameFormat };
+        GameType[] autoPlayTypes = { nameToAtomicSymbol, nameToAtomicNumber, atomicSymbolToName, atomicWeightToName, nameToAtomicWeight, atomicNumberToName };
+        Level.PeriodicTableSpecs[] autoPlayLevels = { level8, level3, level2, level9, level4, level1 };
+
+        isAutoPlay = true;
+        autoPlayGameNum += 1;
+        if (autoPlayGameNum == autoPlayLevels.Length)
+        {
+            autoPlayGameNum = 0;
+            autoPlayLanguageNum += 1;
+        }
+        if (autoPlayLanguageNum == gameLanguages.Length)
+        {
+            isAutoPlay = false;
+            autoPlayGameNum = -1;
+            autoPlayLanguageNum = 0;
+            StartCoroutine(ShowMenu(1));
+            return;
+        }
+
+        if (currentLanguage != gameLanguages[autoPlayLanguageNum])
+        {
+            currentLanguage = gameLanguages[autoPlayLanguageNum];
+            gameTranslations.ChangeGameLanguage(currentLanguage);
+        }
+        currentGameFormat = autoPlayFormats[autoPlayGameNum];
+        currentGameType = autoPlayTypes[autoPlayGameNum];
+        gameTranslations.ChangeQuestionTypeOptions(currentGameFormat);
+        currentLevel = autoPlayLevels[autoPlayGameNum];
+
+        // Autoplay does not shuffle: the level's elements are asked in their order, on the level's
+        // own table.
+        questionListShuffled = currentLevel.questions.ToArray();
+        currentlyShowingFullPT = false;
+        autoPlayQuestionNum = 0;
+        autoPlayScreenshotSuffix = currentLanguage.name + "_" + autoPlayGameNum;
+        if (allowRecordings && autoPlayGameNum == 5)
+        {
+            appPreviewRecorder.SetActive(true);
+        }
+
+        StartCoroutine(ShowMenu(0));
+    }
+
+    private void AutoCaptureScreenshot(string suffix)
+    {
+        screenshotCount += 1;
+        ScreenCapture.CaptureScreenshot("Screenshot_" + suffix + "_" + screenshotCount + ".png");
     }
 
     private IEnumerator startTimer()

@@ -8,8 +8,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using ArabicSupport;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Extension;
-using UnityEngine.SceneManagement;
 
 public partial class GameController : MonoBehaviour
 {
@@ -708,7 +706,7 @@ public partial class GameController : MonoBehaviour
 	{
 		if (canClickButtons)
 		{
-			StartCoroutine (ShowMenu (menu: 0, transition: ButtonTransition.Large, clickedButton: e_Restart));
+			StartCoroutine (ShowMenu (nextMenu: 0, thisButtonTransition: ButtonTransition.Large, thisButton: e_Restart));
 		}
 	}
 

@@ -8,13 +8,10 @@ using ArabicSupport;
 
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
-using UnityEngine.SceneManagement;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 
 using static GameTranslations;
 
-using static AudioController;
 using static PeriodicTable;
 
 public partial class GameController : MonoBehaviour
@@ -773,6 +770,72 @@ public partial class GameController : MonoBehaviour
 				bannerAdEndOfLevel.Destroy();
 			}
 		}
+	}
+
+	/// <summary>
+	/// Asks the ads SDK once whether this player must give ad consent, and waits for the answer.
+	/// </summary>
+	private IEnumerator WaitForRequiresConsent()
+	{
+		if (!hasRequestRequiresConsentCompleted)
+		{
+			ConsentInformation.RequestRequiresConsent(isRequired =>
+			{
+				requiresConsent = isRequired;
+				hasRequestRequiresConsentCompleted = true;
+			});
+		}
+
+		while (!hasRequestRequiresConsentCompleted)
+		{
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// The consent menu is shown while consent is required and no choice is stored yet. The consent
+	/// buttons store the choice under "showPersonalAds".
+	/// </summary>
+	private bool IsShowAdConsentMenu()
+	{
+		if (PlayerPrefs.HasKey("showPersonalAds"))
+		{
+			isShowPersonalizedAds = PlayerPrefs.GetInt("showPersonalAds") == 1;
+		}
+
+		return requiresConsent && isShowPersonalizedAds == null;
+	}
+
+	private BannerView RequestBannerView(AdPosition adPosition)
+	{
+		BannerView bannerView = new BannerView("YOUR_ADMOB_BANNER_ID", AdSize.SmartBanner, adPosition);
+		bannerView.LoadAd(CreateAdRequest());
+
+		return bannerView;
+	}
+
+	/// <summary>
+	/// The end-of-level banner is placed where adPlacementEndOfLevel sits, in density-independent
+	/// pixels.
+	/// </summary>
+	private BannerView RequestBannerViewAdMobEndAd()
+	{
+		int x = PixelConversion.ConvertPixelsToDP((int)adPlacementEndOfLevel.position.x);
+		int y = PixelConversion.ConvertPixelsToDP((int)adPlacementEndOfLevel.position.y);
+		BannerView bannerView = new BannerView("YOUR_ADMOB_END_OF_LEVEL_ID", AdSize.MediumRectangle, x, y);
+		bannerView.LoadAd(CreateAdRequest());
+
+		return bannerView;
+	}
+
+	/// <summary>
+	/// Ads are non-personalized ("npa") unless the player agreed to personalized ones.
+	/// </summary>
+	private AdRequest CreateAdRequest()
+	{
+		string nonPersonalized = isShowPersonalizedAds == true ? "0" : "1";
+
+		return new AdRequest.Builder().AddExtra("npa", nonPersonalized).Build();
 	}
 
 	private string InitializeAdMob()

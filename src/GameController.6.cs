@@ -76,7 +76,7 @@ public partial class GameController : MonoBehaviour {
 	}
 
 	IEnumerator MoveBackElementsDownMoreEfficiently(BackgroundElement backgroundElement) {
-		RectTransform thisRectTransform = backgroundElement.Object.GetComponent<RectTransform>();
+		RectTransform thisRectTransform = backgroundElement.gameObject.GetComponent<RectTransform>();
 		Vector3 newPos = thisRectTransform.localPosition;
 		float speed = 0;
 		float maxSpeed = 50f;
@@ -540,6 +540,75 @@ public partial class GameController : MonoBehaviour {
 			newMultipleChoiceOptions();
 			yield return InitializeMultipleChoiceOptions();
 		}
+	}
+
+	IEnumerator TextInputAnswerTransition(bool correct) {
+		// The answer is marked and the input locked while the feedback shows; InitializeTextInput
+		// unlocks it for the next question.
+		TMP_InputField inputFieldTMPro = q_TextInput_InputField_TMPro.GetComponent<TMP_InputField>();
+		InputField inputFieldBasic = q_TextInput_InputField_Basic.GetComponent<InputField>();
+		inputFieldTMPro.interactable = false;
+		inputFieldBasic.enabled = false;
+
+		Color resultColor = lightRed;
+		q_TextInput_ResultMark.GetComponent<Image>().sprite = incorrectSprite;
+		if (correct) {
+			resultColor = lightGreen;
+			q_TextInput_ResultMark.GetComponent<Image>().sprite = correctSprite;
+		}
+		StartCoroutine(Transitions.FadeImageLerp(q_TextInput_ResultMark, 0f, 1f, 5f));
+		yield return Transitions.ImageColorLerp(q_TextInput_ResultBackground, zeroAlpha, resultColor, 5f);
+
+		if (!correct) {
+			// The right answer replaces the typed one.
+			string answerString = GetCurrentAnswerStringTextInputQuiz(currentElement);
+			if (currentLanguage.usesTMProInputField) {
+				inputFieldTMPro.text = answerString;
+			} else {
+				inputFieldBasic.text = answerString;
+				q_TextInput_Text_Basic.GetComponent<Text>().text = answerString;
+			}
+			yield return new WaitForSeconds(1f);
+		}
+		yield return new WaitForSeconds(0.5f);
+
+		StartCoroutine(Transitions.FadeImageLerp(q_TextInput_ResultMark, 1f, 0f, 5f));
+		StartCoroutine(Transitions.ImageColorLerp(q_TextInput_ResultBackground, resultColor, zeroAlpha, 5f));
+		if (currentLanguage.usesTMProInputField) {
+			StartCoroutine(Transitions.FadeTextLerp(q_TextInput_Text_TMPro, 1f, 0f, 5f));
+		} else {
+			StartCoroutine(Transitions.FadeBasicTextLerp(q_TextInput_Text_Basic, 1f, 0f, 5f));
+		}
+		yield return QuestionElementFadeInOut(questionElement, false, 5f);
+
+		if ((correctVal + incorrectVal) == numOfQuestions) {													// End of Level //
+			DisplayEndScreen();
+		} else {
+			NewQuestion();
+			StartCoroutine(QuestionElementFadeInOut(questionElement, true, 5f));
+			yield return InitializeTextInput();
+		}
+	}
+
+	// The right answer for the current game type, as the end results show it.
+	string GetCurrentAnswerStringTextInputQuiz(PeriodicTable.Element element) {
+		if (currentGameType == nameToAtomicNumber) {
+			return GetLocalizedNumberString(element.AtomicNumber);
+		} else if (currentGameType == nameToAtomicSymbol) {
+			return element.AtomicSymbol;
+		} else if (currentGameType == nameToAtomicWeight) {
+			return GetLocalizedAtomicWeightString(element);
+		}
+		return GetLocalizedElementName(element.AtomicNumber, false);
+	}
+
+	// The tapped box is pressed in: a right one to 0.8, a wrong one to nothing.
+	IEnumerator PressButtonInward(GameObject obj, bool isCorrect) {
+		float endScale = 0f;
+		if (isCorrect) {
+			endScale = 0.8f;
+		}
+		yield return Transitions.ScaleLerp(obj, 1f, endScale, 10f);
 	}
 
 	IEnumerator InitializeTextInput() {

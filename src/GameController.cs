@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using TMPro;
 using System;
+using System.Linq;
 using UnityEngine.Events;
 using GoogleMobileAds.Api;
 using System.Runtime.InteropServices;
@@ -276,16 +276,16 @@ public partial class GameController : MonoBehaviour {
     public int currentQuestionNum;
     public int numOfQuestions;
 
-    public static Color black;
-    public static Color white;
-    public static Color zeroAlpha;
-    public static Color fadedBlack;
-    public static Color inactiveBlack;
-    public static Color inactiveGrey;
-    public static Color lightGrey;
-    public static Color activeGrey;
-    public static Color lightRed;
-    public static Color lightGreen;
+    public static Color black = new Color(0f, 0f, 0f);
+    public static Color white = new Color(1f, 1f, 1f);
+    public static Color zeroAlpha = new Color(1f, 1f, 1f, 0f);
+    public static Color fadedBlack = new Color(0f, 0f, 0f, 0.5f);
+    public static Color inactiveBlack = new Color(0f, 0f, 0f, 0.3f);
+    public static Color inactiveGrey = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+    public static Color lightGrey = new Color(0.85f, 0.85f, 0.85f);
+    public static Color activeGrey = new Color(0.6f, 0.6f, 0.6f);
+    public static Color lightRed = new Color(1f, 0.75f, 0.5f);
+    public static Color lightGreen = new Color(0.75f, 1f, 0.5f);
 
     public Color inactiveColor;
     public Color backgroundColor;
@@ -335,7 +335,62 @@ public partial class GameController : MonoBehaviour {
         public GameObject GameObject;
         public int ElementNumber;
         public float Rotation;
+        public PeriodicTable.Element Element;
     }
+
+    //Class for Storing Game Language Data
+    public class GameLanguage {
+        public enum DecimalCategory { point, comma, arabicComma }
+
+        public GameObject languageSquare;
+        public string name;
+        public int page;
+        public DecimalCategory decimalCategory;
+        public bool usesTMProInputField = true;
+        public GameObject titleObject;
+        public float fontSize;
+
+        public GameLanguage(GameObject languageSquare, string name, int localeID, DecimalCategory decimalCategory) {
+            this.languageSquare = languageSquare;
+            this.name = name;
+            page = localeID;
+            this.decimalCategory = decimalCategory;
+        }
+    }
+
+    //Classes for Storing Game Format and Game Type Data (page is the 1-based scroller page)
+    public class GameFormat {
+        public string abbreviation;
+        public int page;
+        public string title;
+        public string localizedString;
+
+        public GameFormat(string abbreviation, int page, string title) {
+            this.abbreviation = abbreviation;
+            this.page = page;
+            this.title = title;
+        }
+    }
+
+    public class GameType {
+        public string abbreviation;
+        public int page;
+        public string title;
+        public string localizedString;
+
+        public GameType(string abbreviation, int page, string title) {
+            this.abbreviation = abbreviation;
+            this.page = page;
+            this.title = title;
+        }
+    }
+
+    public enum MenuNum { Home = 1, End = 6 }
+    public enum ButtonTransition { None, Small, Large }
+    //Scroller page indexes (level page 0 is the custom level)
+    public enum GameFormatPage { PeriodicTable = 0 }
+    public enum GameTypePage { NameToAtomicNumber = 0 }
+    public enum LevelPage { Level1 = 1 }
 
     //For blank periodic table quizzes
     public GameObject[] ptBlankPTObjs;
@@ -343,16 +398,16 @@ public partial class GameController : MonoBehaviour {
     private MultipleChoiceOption selectedMultipleChoiceOption;
     
     //GameFormat Class
-    public static GameFormat periodicTableGameFormat;
-    public static GameFormat multipleChoiceGameFormat;
-    public static GameFormat textInputGameFormat;
+    public static GameFormat periodicTableGameFormat = new GameFormat("PT", 1, "Periodic Table");
+    public static GameFormat multipleChoiceGameFormat = new GameFormat("MC", 2, "Multiple Choice");
+    public static GameFormat textInputGameFormat = new GameFormat("TI", 3, "Text Input");
     
-    public static GameType nameToAtomicNumber;
-    public static GameType nameToAtomicSymbol;
-    public static GameType nameToAtomicWeight;
-    public static GameType atomicNumberToName;
-    public static GameType atomicSymbolToName;
-    public static GameType atomicWeightToName;
+    public static GameType nameToAtomicNumber = new GameType("NtoAN", 1, "Name to Atomic Number");
+    public static GameType nameToAtomicSymbol = new GameType("NtoAS", 2, "Name to Atomic Symbol");
+    public static GameType nameToAtomicWeight = new GameType("NtoAW", 3, "Name to Atomic Weight");
+    public static GameType atomicNumberToName = new GameType("ANtoN", 4, "Atomic Number to Name");
+    public static GameType atomicSymbolToName = new GameType("AStoN", 5, "Atomic Symbol to Name");
+    public static GameType atomicWeightToName = new GameType("AWtoN", 6, "Atomic Weight to Name");
 
     //GameLanguage Class
     public GameLanguage english;
@@ -382,59 +437,86 @@ public partial class GameController : MonoBehaviour {
 
     private string autoPlayScreenshotSuffix;
 
-    private static Level.PeriodicTableSpecs level0;
+    //Custom: questions come from GenerateCustomQuestionList
+    private static Level.PeriodicTableSpecs level0 = new Level.PeriodicTableSpecs(0, new int[0]);
 
-    private static Level.PeriodicTableSpecs level1;
+    //First 10 elements
+    private static Level.PeriodicTableSpecs level1 = new Level.PeriodicTableSpecs(1, Enumerable.Range(1, 10).ToArray());
 
-    private static Level.PeriodicTableSpecs level2;
+    //First 18 elements
+    private static Level.PeriodicTableSpecs level2 = new Level.PeriodicTableSpecs(2, Enumerable.Range(1, 18).ToArray());
 
-    private static Level.PeriodicTableSpecs level3;
+    //First 26 elements
+    private static Level.PeriodicTableSpecs level3 = new Level.PeriodicTableSpecs(3, Enumerable.Range(1, 26).ToArray());
 
-    private static Level.PeriodicTableSpecs level4;
+    //First 34 elements
+    private static Level.PeriodicTableSpecs level4 = new Level.PeriodicTableSpecs(4, Enumerable.Range(1, 34).ToArray());
 
-    private static Level.PeriodicTableSpecs level26;
+    //Random 20 of all 118 elements
+    private static Level.PeriodicTableSpecs level26 = new Level.PeriodicTableSpecs(26, Enumerable.Range(1, 118).ToArray());
 
-    private static Level.PeriodicTableSpecs level5;
+    //First 54 elements
+    private static Level.PeriodicTableSpecs level5 = new Level.PeriodicTableSpecs(5, Enumerable.Range(1, 54).ToArray());
 
-    private static Level.PeriodicTableSpecs level6;
+    //First 72 elements
+    private static Level.PeriodicTableSpecs level6 = new Level.PeriodicTableSpecs(6, Enumerable.Range(1, 72).ToArray());
 
-    private static Level.PeriodicTableSpecs level7;
+    //First 90 elements
+    private static Level.PeriodicTableSpecs level7 = new Level.PeriodicTableSpecs(7, Enumerable.Range(1, 90).ToArray());
 
-    private static Level.PeriodicTableSpecs level8;
+    //Full table
+    private static Level.PeriodicTableSpecs level8 = new Level.PeriodicTableSpecs(8, Enumerable.Range(1, 118).ToArray());
 
-    private static Level.PeriodicTableSpecs level9;
+    //Period 3
+    private static Level.PeriodicTableSpecs level9 = new Level.PeriodicTableSpecs(9, Enumerable.Range(11, 8).ToArray());
 
-    private static Level.PeriodicTableSpecs level10;
+    //Period 4
+    private static Level.PeriodicTableSpecs level10 = new Level.PeriodicTableSpecs(10, Enumerable.Range(19, 18).ToArray());
 
-    private static Level.PeriodicTableSpecs level11;
+    //Period 5
+    private static Level.PeriodicTableSpecs level11 = new Level.PeriodicTableSpecs(11, Enumerable.Range(37, 18).ToArray());
 
-    private static Level.PeriodicTableSpecs level12;
+    //Period 6
+    private static Level.PeriodicTableSpecs level12 = new Level.PeriodicTableSpecs(12, Enumerable.Range(55, 32).ToArray());
 
-    private static Level.PeriodicTableSpecs level13;
+    //Period 7
+    private static Level.PeriodicTableSpecs level13 = new Level.PeriodicTableSpecs(13, Enumerable.Range(87, 32).ToArray());
 
-    private static Level.PeriodicTableSpecs level14;
+    //Group 1
+    private static Level.PeriodicTableSpecs level14 = new Level.PeriodicTableSpecs(14, new int[] { 1, 3, 11, 19, 37, 55, 87 });
 
-    private static Level.PeriodicTableSpecs level15;
+    //Group 2
+    private static Level.PeriodicTableSpecs level15 = new Level.PeriodicTableSpecs(15, new int[] { 4, 12, 20, 38, 56, 88 });
 
-    private static Level.PeriodicTableSpecs level16;
+    //Group 13
+    private static Level.PeriodicTableSpecs level16 = new Level.PeriodicTableSpecs(16, new int[] { 5, 13, 31, 49, 81, 113 });
 
-    private static Level.PeriodicTableSpecs level17;
+    //Group 14
+    private static Level.PeriodicTableSpecs level17 = new Level.PeriodicTableSpecs(17, new int[] { 6, 14, 32, 50, 82, 114 });
 
-    private static Level.PeriodicTableSpecs level18;
+    //Group 15
+    private static Level.PeriodicTableSpecs level18 = new Level.PeriodicTableSpecs(18, new int[] { 7, 15, 33, 51, 83, 115 });
 
-    private static Level.PeriodicTableSpecs level19;
+    //Group 16
+    private static Level.PeriodicTableSpecs level19 = new Level.PeriodicTableSpecs(19, new int[] { 8, 16, 34, 52, 84, 116 });
 
-    private static Level.PeriodicTableSpecs level20;
+    //Group 17
+    private static Level.PeriodicTableSpecs level20 = new Level.PeriodicTableSpecs(20, new int[] { 9, 17, 35, 53, 85, 117 });
 
-    private static Level.PeriodicTableSpecs level21;
+    //Group 18
+    private static Level.PeriodicTableSpecs level21 = new Level.PeriodicTableSpecs(21, new int[] { 2, 10, 18, 36, 54, 86, 118 });
 
-    private static Level.PeriodicTableSpecs level22;
+    //s-block
+    private static Level.PeriodicTableSpecs level22 = new Level.PeriodicTableSpecs(22, new int[] { 1, 2, 3, 4, 11, 12, 19, 20, 37, 38, 55, 56, 87, 88 });
 
-    private static Level.PeriodicTableSpecs level23;
+    //p-block
+    private static Level.PeriodicTableSpecs level23 = new Level.PeriodicTableSpecs(23, Enumerable.Range(5, 6).Concat(Enumerable.Range(13, 6)).Concat(Enumerable.Range(31, 6)).Concat(Enumerable.Range(49, 6)).Concat(Enumerable.Range(81, 6)).Concat(Enumerable.Range(113, 6)).ToArray());
 
-    private static Level.PeriodicTableSpecs level24;
+    //d-block (La and Ac sit in group 3 of this table)
+    private static Level.PeriodicTableSpecs level24 = new Level.PeriodicTableSpecs(24, Enumerable.Range(21, 10).Concat(Enumerable.Range(39, 10)).Append(57).Concat(Enumerable.Range(72, 9)).Append(89).Concat(Enumerable.Range(104, 9)).ToArray());
 
-    private static Level.PeriodicTableSpecs level25;
+    //f-block
+    private static Level.PeriodicTableSpecs level25 = new Level.PeriodicTableSpecs(25, Enumerable.Range(58, 14).Concat(Enumerable.Range(90, 14)).ToArray());
 
     // Use this for initialization
     void Start () {
@@ -479,7 +561,7 @@ public partial class GameController : MonoBehaviour {
         //Creates a list of all the background elements in the quizzes
         InitializeBackgroundElements();
 
-        StartCoroutine(ShowMenu(1, ButtonTransition.None, null, isStartUp : true));
+        StartCoroutine(ShowMenu(1, ButtonTransition.None, null, isStart : true));
 
         //For Save Files
 
@@ -787,6 +869,14 @@ public partial class GameController : MonoBehaviour {
         } else if (currentMenu == (int)MenuNum.End) {
             e_RateApp.SetActive(showRateAppButton);
         }
+    }
+
+    //Editor-only buttons (such as the autoplay tools) are removed outside the editor
+    private void DestroyEditorTools()
+    {
+        #if !UNITY_EDITOR
+        Destroy(m7_EditorTools);
+        #endif
     }
 
     //For Delayed Start
