@@ -124,6 +124,11 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
+        public static IEnumerable<GameObject> Objects => sceneObjects.ToList();
+
+        // The routines that are running, each as started with StartCoroutine.
+        public static IEnumerable<IEnumerator> Routines => coroutines.Select(coroutine => coroutine.routine).ToList();
+
         // An empty scene at time zero.
         public static void Reset()
         {
