@@ -20,9 +20,9 @@ public class Player
     // Routines that run for the whole game: the quiz timer and the moving background.
     private static readonly string[] endlessRoutines = { "startTimer", "MoveBackElementsDownMoreEfficiently" };
 
-    public Player()
+    public Player(bool storeOpen = true)
     {
-        Game = Scene.Build();
+        Game = Scene.Build(storeOpen);
         Settle();
     }
 
@@ -174,6 +174,13 @@ public class Player
         if (gameObject.name == "PeriodicTable(Clone)")
         {
             PrintTable(gameObject, screen);
+            return;
+        }
+        if (gameObject.name == "EndElement(Clone)")
+        {
+            string[] parts = gameObject.GetComponentsInChildren<TextMeshProUGUI>().Select(each => Plain(each.text)).ToArray();
+            bool right = gameObject.GetComponentsInChildren<Image>()[3].sprite == Game.correctWhiteImageFaded;
+            screen.Append("result " + parts[0] + ": " + parts[1] + " -> " + parts[2] + (right ? " (right)" : " (wrong)") + "\n");
             return;
         }
         if (Scene.wired.Contains(gameObject.name) && gameObject.GetComponent<Button>().enabled) taps.Add(gameObject.name);

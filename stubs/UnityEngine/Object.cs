@@ -30,7 +30,7 @@ namespace UnityEngine
 
         private static GameObject CopyTree(GameObject source, Dictionary<object, object> map)
         {
-            var copy = new GameObject(source.name, false);
+            var copy = new GameObject(source.name);
             copy.activeSelfValue = source.activeSelf;
             map[source] = copy;
             foreach (Component component in source.components)
@@ -142,10 +142,9 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
-        // Self first, then depth-first in child order; inactive objects are skipped unless asked.
+        // Self first, then depth-first in child order; inactive children are skipped unless asked.
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
-            if (!includeInactive && !activeInHierarchy) return new T[0];
             return SelfAndDescendants(includeInactive).SelectMany(each => each.components.OfType<T>()).ToArray();
         }
 
