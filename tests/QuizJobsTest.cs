@@ -93,15 +93,16 @@ public class QuizJobsTest : GameTest
     }
 
     [Fact]
-    public void TypedAnswersAreSubmittedByButtonOrKeyboardAndEmptyOnesIgnored()
+    public void TypedAnswersInTheChosenLanguageAreSubmittedByButtonOrKeyboardAndEmptyOnesIgnored()
     {
+        PlayerPrefs.SetString("currentLanguage", "French");
         Start();
         Choose(2, 4, 1);
         PeriodicTable.Element asked = Game.currentElement;
         Assert.Contains("score: [s0]0   [s1]0", player.Click("q_TextInput_Submit_Button"));
         Assert.Same(asked, Game.currentElement);
 
-        player.Type(asked.AtomicName.ToLower());
+        player.Type(ElementTranslations.elementsFrench[asked.AtomicNumber - 1].ToLower());
         Assert.Contains("score: [s0]1   [s1]0", player.Click("q_TextInput_Submit_Button"));
         player.Type("Xenon");
         Assert.Contains("score: [s0]1   [s1]1", player.Done());
