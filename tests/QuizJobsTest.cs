@@ -124,6 +124,7 @@ public class QuizJobsTest : GameTest
 
         Assert.Contains("== menu 6 ==", end);
         Assert.Contains("e_score: [s0]9   [s1]1", end);
+        Assert.Contains("timer: 0:" + Game.endTimerVal.ToString("00"), end);
         Assert.Equal(1, end.Split('\n').Count(line => line.StartsWith("result ") && line.EndsWith("(wrong)")));
         Assert.Equal(9, end.Split('\n').Count(line => line.StartsWith("result ") && line.EndsWith("(right)")));
         Assert.Contains("e_newHighScore_Text: High  Score!", end);

@@ -22,10 +22,10 @@ namespace UnityEngine.Purchasing
         }
     }
 
-    public enum ProductType { Consumable, NonConsumable, Subscription }
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-    public enum PurchaseFailureReason { PurchasingUnavailable, UserCancelled, ProductUnavailable, Unknown }
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum ProductType { NonConsumable }
+    public enum InitializationFailureReason { NoProductsAvailable }
+    public enum PurchaseFailureReason { UserCancelled, ProductUnavailable }
+    public enum PurchaseProcessingResult { Complete }
 
     public class ProductMetadata
     {
@@ -43,14 +43,9 @@ namespace UnityEngine.Purchasing
 
     public class ProductDefinition
     {
-        public ProductDefinition(string id, ProductType type)
-        {
-            this.id = id;
-            this.type = type;
-        }
+        public ProductDefinition(string id) => this.id = id;
 
         public string id { get; }
-        public ProductType type { get; }
     }
 
     public class Product
@@ -98,7 +93,7 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            products.Add(new ProductDefinition(id, type));
+            products.Add(new ProductDefinition(id));
             return this;
         }
     }

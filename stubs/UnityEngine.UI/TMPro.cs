@@ -50,7 +50,7 @@ namespace TMPro
         public override void Select()
         {
             base.Select();
-            m_Keyboard = new TouchScreenKeyboard { type = keyboardType };
+            m_Keyboard = new TouchScreenKeyboard();
         }
 
         protected virtual void LateUpdate()

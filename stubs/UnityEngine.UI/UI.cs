@@ -53,7 +53,7 @@ namespace UnityEngine.UI
         public override void Select()
         {
             base.Select();
-            m_Keyboard = new TouchScreenKeyboard { type = keyboardType };
+            m_Keyboard = new TouchScreenKeyboard();
         }
 
         protected virtual void LateUpdate()

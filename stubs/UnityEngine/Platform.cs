@@ -17,11 +17,12 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
     }
 
+    // The host sets the screen it stands in for.
     public static class Screen
     {
-        public static int width { get; set; } = 1080;
-        public static int height { get; set; } = 1920;
-        public static float dpi { get; set; } = 160f;
+        public static int width { get; set; }
+        public static int height { get; set; }
+        public static float dpi { get; set; }
     }
 
     public static class SystemInfo
@@ -120,12 +121,6 @@ namespace UnityEngine
 
         public static string GetString(string key, string defaultValue = "") =>
             values.TryGetValue(key, out JsonElement value) && value.ValueKind == JsonValueKind.String ? value.GetString() : defaultValue;
-
-        public static void DeleteAll()
-        {
-            values.Clear();
-            if (filePath != null && File.Exists(filePath)) File.Delete(filePath);
-        }
     }
 
     // Writes a blank placeholder image where Unity would save the screen.
@@ -150,10 +145,9 @@ namespace UnityEngine
     // The host sets status (Done when the player closes the keyboard with Done).
     public class TouchScreenKeyboard
     {
-        public enum Status { Visible, Done, Canceled, LostFocus }
+        public enum Status { Visible, Done }
 
         public Status status { get; set; } = Status.Visible;
-        public TouchScreenKeyboardType type { get; internal set; }
     }
 
     public class Sprite : Object { }
