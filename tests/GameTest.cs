@@ -9,7 +9,7 @@ using Xunit;
 
 // Each test starts a fresh scene with empty preferences, the invariant culture, an English system
 // and a fixed random seed.
-public abstract class GameTest
+public abstract class GameTest : System.IDisposable
 {
     protected Player player;
 
@@ -25,6 +25,9 @@ public abstract class GameTest
     }
 
     protected GameController Game => player.Game;
+
+    // No script of the game may have failed along the way.
+    public void Dispose() => Assert.Empty(Engine.exceptions);
 
     protected Player Start(bool storeOpen = true) => player = new Player(storeOpen);
 

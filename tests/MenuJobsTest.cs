@@ -147,7 +147,6 @@ public class MenuJobsTest : GameTest
         Assert.Equal(1, Game.currentMenu);
         Assert.Equal(6 * 13, ScreenCapture.captured.Count);
         Assert.Contains(ScreenCapture.captured, path => path.EndsWith("Screenshot_Arabic_5_78.png"));
-        Assert.Empty(Engine.exceptions);
     }
 
     [Fact]

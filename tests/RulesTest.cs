@@ -129,6 +129,5 @@ public class RulesTest : GameTest
             Assert.Contains(answer, options);
             player.Click("Option" + (System.Array.IndexOf(options, answer) + 1) + "_Box");
         }
-        Assert.Empty(Engine.exceptions);
     }
 }
