@@ -566,7 +566,6 @@ public partial class GameController : MonoBehaviour {
 				inputFieldTMPro.text = answerString;
 			} else {
 				inputFieldBasic.text = answerString;
-				q_TextInput_Text_Basic.GetComponent<Text>().text = answerString;
 			}
 			yield return new WaitForSeconds(1f);
 		}

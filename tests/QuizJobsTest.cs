@@ -109,6 +109,18 @@ public class QuizJobsTest : GameTest
     }
 
     [Fact]
+    public void LanguagesWithoutTextMeshInputTypeIntoTheBasicField()
+    {
+        PlayerPrefs.SetString("currentLanguage", "Japanese");
+        Start();
+        Choose(2, 4, 1);
+        Assert.False(Game.q_TextInput_InputField_TMPro.activeSelf);
+        player.Type(ElementTranslations.elementsJapanese[Game.currentElement.AtomicNumber - 1]);
+        Assert.Contains("score: [s0]1   [s1]0", player.Done());
+        Assert.Contains("q_TextInput_InputField_Basic: []", player.Show());
+    }
+
+    [Fact]
     public void EndScreenShowsScoreRowsAndHighScoreAndRestartPlaysAgain()
     {
         Start();
