@@ -51,15 +51,14 @@ public class RulesTest : GameTest
     }
 
     [Fact]
-    public void TypedNamesFollowTheChosenLanguage()
+    public void ArabicTypedAnswersAreComparedUnshapedAndInEitherDigits()
     {
         Start();
-        Game.currentLanguage = Game.german;
-        Assert.True(Accepts(GameController.atomicSymbolToName, 1, "wasserstoff"));
-        Assert.False(Accepts(GameController.atomicSymbolToName, 1, "hydrogen"));
         Game.currentLanguage = Game.arabic;
         Assert.True(Accepts(GameController.atomicSymbolToName, 6, "كربون"));
         Assert.True(Accepts(GameController.nameToAtomicNumber, 6, "\u0666"));
+        Assert.True(Accepts(GameController.nameToAtomicNumber, 6, "6"));
+        Assert.False(Accepts(GameController.atomicSymbolToName, 6, "carbon"));
     }
 
     [Fact]
