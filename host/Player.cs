@@ -20,6 +20,8 @@ public class Player
     // Routines that run for the whole game: the quiz timer and the moving background.
     private static readonly string[] endlessRoutines = { "startTimer", "MoveBackElementsDownMoreEfficiently" };
 
+    private static readonly FieldInfo canStartQuizField = typeof(GameController).GetField("canStartQuiz", BindingFlags.NonPublic | BindingFlags.Instance);
+
     public Player(bool storeOpen = true)
     {
         Game = Scene.Build(storeOpen);
@@ -122,7 +124,7 @@ public class Player
     {
         Match match = Regex.Match(argument, @"^(\w+)\.(\w+)\s+(.*)$");
         if (!match.Success) return "usage: set <Component>.<field> <value>";
-        Component component = Engine.Objects.SelectMany(each => each.GetComponentsInChildren<Component>(true))
+        Component component = Engine.Objects.Where(each => each.transform.parent == null).SelectMany(each => each.GetComponentsInChildren<Component>(true))
             .FirstOrDefault(each => each.GetType().Name == match.Groups[1].Value);
         FieldInfo field = component?.GetType().GetField(match.Groups[2].Value);
         if (field == null) return "no such component field: " + match.Groups[1].Value + "." + match.Groups[2].Value;
@@ -154,8 +156,7 @@ public class Player
 
     private bool TakesInput()
     {
-        bool canStartQuiz = (bool)typeof(GameController).GetField("canStartQuiz", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
-        return Game.canClickButtons && canStartQuiz
+        return Game.canClickButtons && (bool)canStartQuizField.GetValue(Game)
             && Engine.Routines.All(routine => endlessRoutines.Any(name => routine.GetType().Name.Contains(name)));
     }
 
