@@ -54,9 +54,8 @@ public class ConsentTranslations : MonoBehaviour
     public void SetConsentTranslations(string language)
     {
         var default_lang = "English";
-        // Only game_name decides the fallback. It has no "Dutch" key, so "Dutch" shows English
-        // everywhere even though the other tables have Dutch strings. Any unknown or differently
-        // cased name also falls back to English.
+        // Only game_name decides the fallback. Any unknown or differently cased name falls back
+        // to English.
         if (game_name.ContainsKey(language))
             default_lang = language;
         // A language accepted here must also exist in head_intro, head_question,
@@ -88,7 +87,7 @@ public class ConsentTranslations : MonoBehaviour
     
     
     /// <summary>
-    /// These six keys are the only languages SetConsentTranslations accepts.
+    /// These seven keys are the only languages SetConsentTranslations accepts.
     /// </summary>
     void SetGameName() {
         game_name.Add ("English", "Periodic Table Quiz");
@@ -97,6 +96,7 @@ public class ConsentTranslations : MonoBehaviour
         game_name.Add ("Spanish", "Tabla Periódica - Quiz");
         game_name.Add ("Portuguese", "Quiz da Tabela Periódica");
         game_name.Add ("Italian", "Quiz Tavola Periodica");
+        game_name.Add ("Dutch", "Periodiek Systeem Quiz");
     }    
     
     /// <summary>

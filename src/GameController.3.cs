@@ -116,7 +116,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     private string StringByNumberOfDigits(decimal weight, GameLanguage.DecimalCategory decimalCategory, int numberOfDigits = 4)
     {
-        string weightRounded = weight.ToString("G" + numberOfDigits);
+        string weightRounded = weight.ToString("G" + numberOfDigits, System.Globalization.CultureInfo.InvariantCulture);
 
         // The length includes the decimal point. With no point, one pad slot is spent on adding
         // ".", so a single missing character adds nothing.
@@ -132,7 +132,7 @@ public partial class GameController : MonoBehaviour
 
         // The point is swapped for the language's separator. A result with no point, such as a
         // value that already fills all its digits ("127"), is left as it is. The number is
-        // formatted with the current culture, which is expected to write a '.'.
+        // formatted with the invariant culture, so it writes a '.' whatever the device's culture.
         if (decimalCategory != GameLanguage.DecimalCategory.point && weightRounded.Contains("."))
         {
             int decimalLoc = weightRounded.IndexOf('.');
@@ -201,7 +201,8 @@ public partial class GameController : MonoBehaviour
                 int newElement = -1;
                 // The branch depends on the count of accepted extras, not on loop steps.
                 // Gap-filling can therefore continue past the range's top while fewer than
-                // elementRange extras have been found.
+                // elementRange extras have been found, so the upward walk goes on from whichever
+                // of the two went higher.
                 if (possibleMultipleChoiceElementsLengthCount < elementRange)
                 {
                     lowestOptionCopy2++;
@@ -212,7 +213,7 @@ public partial class GameController : MonoBehaviour
                 }
                 else if (lowestOptionCopy == 1)
                 {
-                    highestOptionCopy++;
+                    highestOptionCopy = Math.Max(highestOptionCopy, lowestOptionCopy2) + 1;
                     newElement = highestOptionCopy;
                 }
                 else
@@ -265,16 +266,16 @@ public partial class GameController : MonoBehaviour
         // nothing if the element is absent.
         elementsInThisRange.Remove(thisElementID);
         shuffledMultipleChoiceIDsList = shuffleNumbers(elementsInThisRange.ToArray()).ToList();
-        // Random.Range with int bounds excludes the maximum, so the correct answer lands in slots
-        // 0 to count-2 here. It can reach the last slot only through the later Sort for the number
-        // and weight game types.
-        int correctElementPotentialLocation = UnityEngine.Random.Range(0, numOfMultipleChoiceOptions-1);
-        // The correct element was removed from the pool at line 219, so the value it displaces is
-        // kept and appended. No distractor is lost, and the displaced one becomes the first
-        // fallback for the duplicate-mass check below.
+        // Random.Range with int bounds excludes the maximum, so the correct answer lands in any of
+        // the slots 0 to count-1.
+        int correctElementPotentialLocation = UnityEngine.Random.Range(0, numOfMultipleChoiceOptions);
+        // The correct element was removed from the pool above, so it is appended and then trades
+        // places with the value at its slot, which moves to the end. No distractor is lost, and
+        // the displaced one becomes a fallback for the duplicate-mass check below.
+        shuffledMultipleChoiceIDsList.Add(thisElementID);
         int valAtCorrectElementPotentialLocation = shuffledMultipleChoiceIDsList[correctElementPotentialLocation];
         shuffledMultipleChoiceIDsList[correctElementPotentialLocation] = thisElementID;
-        shuffledMultipleChoiceIDsList.Add(valAtCorrectElementPotentialLocation);
+        shuffledMultipleChoiceIDsList[shuffledMultipleChoiceIDsList.Count - 1] = valAtCorrectElementPotentialLocation;
         // This keeps only as many IDs as there are option widgets. The list must hold at least
         // numOfMultipleChoiceOptions entries or GetRange throws.
         List<int> shuffledMultipleChoiceIDsListTruncated = shuffledMultipleChoiceIDsList.GetRange(0, numOfMultipleChoiceOptions);

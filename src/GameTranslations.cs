@@ -713,10 +713,10 @@ public class GameTranslations : MonoBehaviour
             if (gameController.currentLanguage == gameController.arabic)
             {
                 //  The arabic font naturally does this, but the arabic fixer doesn't, so we are doing it by hand
-                atomicNumberToNameString = blackRichTextTag + ArabicFixer.Fix(nameOrSymbol) + " <sprite=1> " + ArabicFixer.Fix(atomicNumber);
-                // Each part is shaped separately, and the raw sprite tag between them is never
-                // passed to ArabicFixer.
-                atomicWeightToNameString = blackRichTextTag + ArabicFixer.Fix(nameOrSymbol) + " <sprite=1> " + ArabicFixer.Fix(atomicWeight);
+                atomicNumberToNameString = blackRichTextTag + nameOrSymbol + " <sprite=1> " + atomicNumber;
+                // Each part was shaped when it was set, and the raw sprite tag between them is
+                // never passed to ArabicFixer.
+                atomicWeightToNameString = blackRichTextTag + nameOrSymbol + " <sprite=1> " + atomicWeight;
             }
             atomicWeightToName_AtomicName_Text.enabled = true;
             atomicNumberToName_AtomicName_Text.enabled = true;

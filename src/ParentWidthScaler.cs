@@ -35,8 +35,8 @@ public class ParentWidthScaler : MonoBehaviour
         // Uses the unscaled rect width, so a 200 wide parent and 100 wide child give factor 2. A
         // zero child width gives an infinite factor.
         float scaleFactor = parentWidth / thisWidth;
-        // Z scale becomes zero because this Vector3 constructor takes only x and y.
-        thisRectTransform.localScale = new Vector3(scaleFactor, scaleFactor);
+        // Z scale stays one, so the transform is never flattened.
+        thisRectTransform.localScale = new Vector3(scaleFactor, scaleFactor, 1f);
     }
 
 }

@@ -109,11 +109,9 @@ public class PeriodicTable : MonoBehaviour
         {
             get
             {
-                // The localized lookup's return value is discarded, so the getter always returns
-                // the stored name, which starts as the English name passed to the constructor. Any
-                // localized value has to come from the call's side effects.
-                gameController.GetLocalizedElementName(AtomicNumber, false);
-                return atomicName;
+                // The name in the game's current language; the stored English name passed to the
+                // constructor is not returned.
+                return gameController.GetLocalizedElementName(AtomicNumber, false);
             }
             set
             {

@@ -170,6 +170,7 @@ public class MenuJobsTest : GameTest
         Assert.Contains("wrapping False min size 2", player.Run("set DisableTextWrapping.setMinFontSizeToTwo true") + player.Set("DisableTextWrapping.diableWordWrapping true"));
         string scaled = player.Set("Fix3dTextCS.text عنصر 5");
         Assert.Contains("SampleScaled, scale 2", scaled);
+        Assert.Equal(1f, Scene.Find("SampleScaled").transform.localScale.z);
         Assert.Contains("3D text \"\u0665 \uFEAE\uFEBC\uFEE8\uFECB\"", scaled);
         Assert.Contains("GUI text \"\uFEFB\"", player.Set("FixGUITextCS.text لا"));
     }

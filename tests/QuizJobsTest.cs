@@ -80,16 +80,23 @@ public class QuizJobsTest : GameTest
     }
 
     [Fact]
-    public void MultipleChoiceOffersDistinctOptionsWithTheAnswer()
+    public void MultipleChoiceOffersDistinctOptionsWithTheAnswerInAnySlot()
     {
         Start();
         Choose(1, 1, 1);
-        string[] options = OptionTexts();
-        Assert.Equal(4, options.Distinct().Count());
-        Assert.Contains(Game.currentElement.AtomicSymbol, options);
+        var answerSlots = new System.Collections.Generic.HashSet<int>();
+        for (int question = 1; question <= 10; question++)
+        {
+            string[] options = OptionTexts();
+            Assert.Equal(4, options.Distinct().Count());
+            Assert.Contains(Game.currentElement.AtomicSymbol, options);
+            int slot = System.Array.IndexOf(options, Game.currentElement.AtomicSymbol) + 1;
+            answerSlots.Add(slot);
 
-        string answered = player.Click("Option" + (System.Array.IndexOf(options, Game.currentElement.AtomicSymbol) + 1) + "_Box");
-        Assert.Contains("score: [s0]1   [s1]0", answered);
+            string answered = player.Click("Option" + slot + "_Box");
+            Assert.Contains("score: [s0]" + question + "   [s1]0", answered);
+        }
+        Assert.Equal(new[] { 1, 2, 3, 4 }, answerSlots.Order());
     }
 
     [Fact]

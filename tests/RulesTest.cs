@@ -21,6 +21,11 @@ public class RulesTest : GameTest
         Assert.Equal("12٫00", Digits(12M, GameController.GameLanguage.DecimalCategory.arabicComma, 4));
         Assert.Equal("127", Digits(126.90447M, GameController.GameLanguage.DecimalCategory.comma, 3));
         Assert.Equal("(98)", Game.GetLocalizedAtomicWeightString(PeriodicTable.Elements[42], false));
+
+        // A device whose culture writes a decimal comma
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        Assert.Equal("6.940", Digits(6.94M, GameController.GameLanguage.DecimalCategory.point, 4));
+        Assert.Equal("6٫940", Digits(6.94M, GameController.GameLanguage.DecimalCategory.arabicComma, 4));
     }
 
     private bool Accepts(GameController.GameType type, int atomicNumber, string typed)
@@ -128,5 +133,16 @@ public class RulesTest : GameTest
             Assert.Contains(answer, options);
             player.Click("Option" + (System.Array.IndexOf(options, answer) + 1) + "_Box");
         }
+    }
+
+    [Fact]
+    public void TwoCustomElementsArePaddedWithTheNextDistinctOnes()
+    {
+        Start();
+        Choose(1, 1, 0);
+        foreach (PeriodicTable.Element element in PeriodicTable.Elements.Where(element => element.IsToBeTested).Skip(2).ToList()) player.Click(Cell(element));
+        player.Click("m10_StartQuiz_Button");
+        Assert.Equal(new[] { 1, 2 }, Game.currentLevel.questions.Order());
+        Assert.Equal(new[] { "Be", "H", "He", "Li" }, OptionTexts().Order());
     }
 }
