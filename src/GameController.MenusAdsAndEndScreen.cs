@@ -55,7 +55,7 @@ public partial class GameController : MonoBehaviour
 				// the store view while they ran.
 				if (currentlyShowingConnectingToAppStore)
 				{
-					StartCoroutine(ShowMenu(1));
+					StartCoroutine(ShowMenu((int)MenuNum.Home));
 				}
 			}
 
@@ -663,7 +663,7 @@ public partial class GameController : MonoBehaviour
 	{
 		if (canClickButtons)
 		{
-			StartCoroutine(ShowMenu(1, ButtonTransition.Large, m7_Select_Button));
+			StartCoroutine(ShowMenu((int)MenuNum.Home, ButtonTransition.Large, m7_Select_Button));
 		}
 	}
 	#endregion
@@ -1161,7 +1161,7 @@ public partial class GameController : MonoBehaviour
 		PopulateEndResultsScroller();
 		hasShownEndScoreTransition = false;
 
-		StartCoroutine(ShowMenu(6));
+		StartCoroutine(ShowMenu((int)MenuNum.End));
 	}
 
 	private IEnumerator EndScoreTransition()

@@ -322,7 +322,7 @@ public partial class GameController : MonoBehaviour
 		PeriodicTable.Element thisElement = PeriodicTable.Elements [currentPastResultsElementNumber - 1];
 		UpdatePastResultsMoreInfo (thisElement);
 		//Inset effect only happens if the previous menu is 4 (Start), 10 (Start Custom Quiz), or 6 (End Score)
-		if (previousMenu == 4 || previousMenu == 10 || previousMenu == 6) 
+		if (previousMenu == 4 || previousMenu == 10 || previousMenu == (int)MenuNum.End) 
 		{
 			//Enables the previous menu
 			if (previousMenu == 4) 
@@ -335,7 +335,7 @@ public partial class GameController : MonoBehaviour
 				//Start Custom
 				menu10_custom.enabled = true;
 			} 
-			else if (previousMenu == 6) 
+			else if (previousMenu == (int)MenuNum.End) 
 			{
 				//End Score
 				menu6_end.enabled = true;
@@ -391,7 +391,7 @@ public partial class GameController : MonoBehaviour
 				//Start Custom
 				menu10_custom.enabled = false;
 			} 
-			else if (previousMenu == 6) 
+			else if (previousMenu == (int)MenuNum.End) 
 			{
 				//End Score
 				menu6_end.enabled = false;

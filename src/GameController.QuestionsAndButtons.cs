@@ -481,7 +481,7 @@ public partial class GameController : MonoBehaviour
             isAutoPlay = false;
             autoPlayGameNum = -1;
             autoPlayLanguageNum = 0;
-            StartCoroutine(ShowMenu(1));
+            StartCoroutine(ShowMenu((int)MenuNum.Home));
             return;
         }
 
@@ -550,7 +550,7 @@ public partial class GameController : MonoBehaviour
     // BUTTON ACTIONS //
     public void ClickZoomButton()
     {
-        if (currentMenu == 0 || currentMenu == 6)
+        if (currentMenu == 0 || currentMenu == (int)MenuNum.End)
         {
             PlayChangeButtonActivityAudio();
             StartCoroutine(ClickZoomButtonIE());
@@ -604,7 +604,7 @@ public partial class GameController : MonoBehaviour
                 else { nextMenu = 4; }
                 break;
             case 2:
-                nextMenu = 1;
+                nextMenu = (int)MenuNum.Home;
                 break;
             case 3:
                 nextMenu = 2;
@@ -687,7 +687,7 @@ public partial class GameController : MonoBehaviour
             PlayerPrefs.SetInt("showPersonalAds", 1);
             isShowPersonalizedAds = true;
             InitializeAds();
-            StartCoroutine(ShowMenu(1, ButtonTransition.Small, m9_AdConsent_Button_Yes));
+            StartCoroutine(ShowMenu((int)MenuNum.Home, ButtonTransition.Small, m9_AdConsent_Button_Yes));
         }
     }
 
@@ -698,7 +698,7 @@ public partial class GameController : MonoBehaviour
             PlayerPrefs.SetInt("showPersonalAds", 0);
             isShowPersonalizedAds = false;
             InitializeAds();
-            StartCoroutine(ShowMenu(1, ButtonTransition.Small, m9_AdConsent_Button_No));
+            StartCoroutine(ShowMenu((int)MenuNum.Home, ButtonTransition.Small, m9_AdConsent_Button_No));
         }
     }
 

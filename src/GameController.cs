@@ -561,7 +561,7 @@ public partial class GameController : MonoBehaviour {
         //Creates a list of all the background elements in the quizzes
         InitializeBackgroundElements();
 
-        StartCoroutine(ShowMenu(1, ButtonTransition.None, null, isStart : true));
+        StartCoroutine(ShowMenu((int)MenuNum.Home, ButtonTransition.None, null, isStart : true));
 
         //For Save Files
 
