@@ -412,9 +412,6 @@ public partial class GameController : MonoBehaviour {
 		}
 		correctElement.QuizElement.GetComponent<Button>().enabled = false;
 		correctElement.QuizElement.GetComponentInChildren<TextMeshProUGUI>().text = correctElement.AtomicSymbol;
-		// This value is read after the box colour is set below, so it holds the element's colour
-		// from before this answer.
-		Color endObjColor = correctElement.QuizElement.GetComponent<Image>().color;	// Save original color
 		correctElement.QuizElement.GetComponent<Image>().color = correctElement.Category.BoxColors[1];
 		questionElement.GetComponent<Image>().color = questionElementColor;	// Reset question element to original blue color
 		questionElement.GetComponent<RectTransform>().position = startPosVec;
@@ -453,7 +450,7 @@ public partial class GameController : MonoBehaviour {
 			thisText.text = fontMaterialWithoutHighlight + thisText.text; // Add FontName attribute
 			// Index 1 relies on the option's child order, where the first Image in the hierarchy
 			// is the option's own image and the second is the tick or cross icon.
-			Image thisCorrectImg = endObjParent.GetComponentsInChildren<Image>()[1]; // thisCorrectImg
+			Image thisCorrectImg = endObjParent.GetComponentsInChildren<Image>()[1];
 			thisCorrectImg.sprite = correctSprite;
 			StartCoroutine(Transitions.FadeImageLerp(thisCorrectImg.gameObject, 0f, 1f, 5f));
 			StartCoroutine(Transitions.ImageColorLerp(endObj, originalCol, lightGreen, 5f));

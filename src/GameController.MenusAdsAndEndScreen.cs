@@ -87,14 +87,6 @@ public partial class GameController : MonoBehaviour
 		StartCoroutine(Transitions.FadeImageLerp(m5_IAP_OtherImage.gameObject, 1, 0, 3.0f));
 		yield return Transitions.FadeTextLerp(m5_IAP_OtherText.gameObject, 1, 0, 3.0f);
 
-		// These colour copies are modified locally only and are never assigned back to the image
-		// or text.
-		Color m5_IAP_OtherImageColor = m5_IAP_OtherImage.color;
-		m5_IAP_OtherImageColor.a = 1;
-
-		Color m5_IAP_OtherTextColor = m5_IAP_OtherText.color;
-		m5_IAP_OtherTextColor.a = 1;
-
 		m5_IAP_Product.SetActive(false);
 		m5_IAP_Restore.SetActive(false);
 		m5_IAP_Buy.SetActive(false);
@@ -1114,7 +1106,7 @@ public partial class GameController : MonoBehaviour
 
 		// Rows are the question count divided by the grid columns, rounded up. For example, 10
 		// questions in 3 columns gives 3.33, so 4 rows.
-		float totalHeight = (float)questionListShuffled.Length / (float)endScreenScrollerGroup.constraintCount;
+		float totalHeight = (float)questionListShuffled.Length / endScreenScrollerGroup.constraintCount;
 		int totalHeightInt = (int)totalHeight;
 		 
 		if (totalHeight > totalHeightInt)
@@ -1252,10 +1244,10 @@ public partial class GameController : MonoBehaviour
 	private void IncreaseNumOfGamesPlayed()
 	{
 		// Defaults to 0 on first run, so the first finished game stores 1.
-		int numOfGamesPlayed = PlayerPrefs.GetInt(string.Concat("NumOfGamesPlayed"), 0);
+		int numOfGamesPlayed = PlayerPrefs.GetInt("NumOfGamesPlayed", 0);
 		int newNumOfGamesPlayed = numOfGamesPlayed + 1;
 
-		PlayerPrefs.SetInt(string.Concat("NumOfGamesPlayed"), newNumOfGamesPlayed);
+		PlayerPrefs.SetInt("NumOfGamesPlayed", newNumOfGamesPlayed);
 	}
 	#endregion
 

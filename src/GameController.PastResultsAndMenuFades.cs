@@ -169,7 +169,6 @@ public partial class GameController : MonoBehaviour
 	{
 		string[] previousAnsStrList = previousAnsStr.Split (':');
 
-		float output = 0f;
 		float sum = 0f;
 		float count = 0f;
 
@@ -192,8 +191,7 @@ public partial class GameController : MonoBehaviour
 			return -1f;
 		}
 
-		output = sum / count;
-		return output;
+		return sum / count;
 	}
 
 	/// <summary>
@@ -515,7 +513,7 @@ public partial class GameController : MonoBehaviour
 				int[] currentHighScore = getHighScore (highScoreID);
 				// The high score array holds correct, wrong and seconds. If both counts are 0 this
 				// divides 0 by 0 and gives NaN.
-				float percent = ((float)(currentHighScore [0])) / ((float)(currentHighScore [0] + currentHighScore [1]));
+				float percent = (float)currentHighScore [0] / (currentHighScore [0] + currentHighScore [1]);
 				string timeStr = ConvertSecToMinSec (currentHighScore [2]);
 
 				string percentStr;
@@ -600,8 +598,7 @@ public partial class GameController : MonoBehaviour
 			{
 				text.color = inactiveBlack;
 			}
-			TextMeshProUGUI[] fourthTexts = thisElement.MenuElementCustom.GetComponentsInChildren<TextMeshProUGUI> ();
-			fourthTexts [0].color = inactiveBlack;
+			fourTexts [0].color = inactiveBlack;
 			// Passing true includes inactive children, so index 0 must be the box image even when
 			// other children are hidden.
 			Image[] images = thisElement.MenuElementCustom.GetComponentsInChildren<Image> (true);
@@ -620,13 +617,11 @@ public partial class GameController : MonoBehaviour
 			}
 
 			//UI
-			int i = 0;
 			TextMeshProUGUI[] fourTexts = thisElement.MenuElementCustom.GetComponentsInChildren<TextMeshProUGUI> ();
 			foreach (TextMeshProUGUI text in fourTexts) 
 			{
 				//Set text to dark
 				text.color = black;
-				i++;
 			}
 			Image[] images = thisElement.MenuElementCustom.GetComponentsInChildren<Image> (true);
 			//Set the box to filled

@@ -260,12 +260,10 @@ public partial class GameController : MonoBehaviour
         }
 
 
-        List<int> shuffledMultipleChoiceIDsList = new List<int>();
-
         // The correct element is taken out before shuffling so it cannot appear twice. Remove does
         // nothing if the element is absent.
         elementsInThisRange.Remove(thisElementID);
-        shuffledMultipleChoiceIDsList = shuffleNumbers(elementsInThisRange.ToArray()).ToList();
+        List<int> shuffledMultipleChoiceIDsList = shuffleNumbers(elementsInThisRange.ToArray()).ToList();
         // Random.Range with int bounds excludes the maximum, so the correct answer lands in any of
         // the slots 0 to count-1.
         int correctElementPotentialLocation = UnityEngine.Random.Range(0, numOfMultipleChoiceOptions);
@@ -441,20 +439,19 @@ public partial class GameController : MonoBehaviour
 
     /// <summary>
     /// Shuffles in place with a forward Fisher-Yates pass, swapping slot t with a random slot in
-    /// [t, Length). shuffledNums is the same array as nums, so the caller's array is reordered and
-    /// returned. An empty array comes back unchanged.
+    /// [t, Length). The caller's array is reordered and returned. An empty array comes back
+    /// unchanged.
     /// </summary>
     public int[] shuffleNumbers(int[] nums)
     {
-        int[] shuffledNums = nums;
         for (int t = 0; t < nums.Length; t++)
         {
             int tmp = nums[t];
             int r = UnityEngine.Random.Range(t, nums.Length);
-            shuffledNums[t] = nums[r];
-            shuffledNums[r] = tmp;
+            nums[t] = nums[r];
+            nums[r] = tmp;
         }
-        return shuffledNums;
+        return nums;
     }
 
     /// <summary>
@@ -893,7 +890,7 @@ public partial class GameController : MonoBehaviour
 
             // Button names must look like "prefix_Language". The part after the first underscore
             // is the language key.
-            string[] splitLanguageName = languageName.Split(Convert.ToChar("_"));
+            string[] splitLanguageName = languageName.Split('_');
             string languageToChangeTo = splitLanguageName[1];
             currentSelectedLanguageSquare.GetComponentsInChildren<Image>()[2].enabled = true;
             Debug.Log(languageToChangeTo);
@@ -925,9 +922,9 @@ public partial class GameController : MonoBehaviour
     {
         // Scores are stored as "correct:incorrect:seconds", with "0:0:0" when none exists.
         string highScoreString = PlayerPrefs.GetString(scoreID, "0:0:0");
-        string[] splitScoreStrings = highScoreString.Split(Convert.ToChar(":"));
-        int[] highScule = new int[] { Int32.Parse(splitScoreStrings[0]), Int32.Parse(splitScoreStrings[1]), Int32.Parse(splitScoreStrings[2]) };
-        return highScule;
+        string[] splitScoreStrings = highScoreString.Split(':');
+        int[] highScore = new int[] { Int32.Parse(splitScoreStrings[0]), Int32.Parse(splitScoreStrings[1]), Int32.Parse(splitScoreStrings[2]) };
+        return highScore;
     }
 
     public bool UpdateHighScore()
@@ -967,7 +964,7 @@ public partial class GameController : MonoBehaviour
     {
         string scoreID = GetPreviousAnsKey(currentElement);
         string previousScores = PlayerPrefs.GetString(scoreID);
-        string[] splitScoreStrings = previousScores.Split(Convert.ToChar(":"));
+        string[] splitScoreStrings = previousScores.Split(':');
 
         int x = 0;
         string changedString = string.Empty;

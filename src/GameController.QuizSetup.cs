@@ -643,7 +643,6 @@ public partial class GameController : MonoBehaviour
     //INITIALIZE MULTIPLE CHOICE OPTIONS
     public IEnumerator InitializeMultipleChoiceOptions()
     {
-        int i = 0;
         foreach (var multipleChoiceOption in multipleChoiceOptions)
         {
             var optParent = multipleChoiceOption.GameObject.transform.parent.gameObject;
@@ -660,7 +659,6 @@ public partial class GameController : MonoBehaviour
 
             StartCoroutine(Transitions.FadeImageLerp(multipleChoiceOption.GameObject, 0f, 1f, 5f));
 
-            i++;
             // This staggers each option's entrance by 0.045 s.
             yield return new WaitForSeconds(.045f);
         }

@@ -689,7 +689,7 @@ public partial class GameController : MonoBehaviour {
 
     private void AdjustForTallAspectRatio()
     {
-        float aspectRatio = (float)Screen.width / (float)Screen.height;
+        float aspectRatio = (float)Screen.width / Screen.height;
         float heightAspectRatios = 1.8f;
         if (aspectRatio < heightAspectRatios)
         {

@@ -280,9 +280,7 @@ public class GameTranslations : MonoBehaviour
         // that restores the setting must read the same key and match on that name.
         PlayerPrefs.SetString("currentLanguage", newGameLanguage.name);
 
-        // The title image is refreshed through a fresh GetComponent lookup rather than the cached
-        // gameController, although both refer to the component on this GameObject.
-        this.gameObject.GetComponent<GameController>().ChangeTitleImage();
+        gameController.ChangeTitleImage();
         // This fills every string field for newGameLanguage. If the language matches no branch,
         // the fields keep the previous language's text.
         ChangeLanguageStrings();
