@@ -53,36 +53,36 @@ public class ConsentTranslations : MonoBehaviour
 
     public void SetConsentTranslations(string language)
     {
-        var default_lang = "English";
+        var consentLanguage = "English";
         // Only game_name decides the fallback. Any unknown or differently cased name falls back
         // to English.
         if (game_name.ContainsKey(language))
-            default_lang = language;
+            consentLanguage = language;
         // A language accepted here must also exist in head_intro, head_question,
         // change_anytime_text_1 and the btn tables, or the lookups below throw
         // KeyNotFoundException.
-        var titleText = game_name[default_lang];
+        var titleText = game_name[consentLanguage];
         var noPersonalizedAdsText =  string.Empty;
         // The Google sentence is added only for English. Other languages end with
         // change_anytime_text_1 plus a trailing space.
-        if (default_lang == "English")
+        if (consentLanguage == "English")
         {
             // The English text has no {0}, so titleText is not inserted. A literal brace added to
             // that text would throw FormatException.
-            noPersonalizedAdsText =  string.Format(change_anytime_text_3[default_lang], titleText);
+            noPersonalizedAdsText =  string.Format(change_anytime_text_3[consentLanguage], titleText);
         }
         // Layout: intro, blank line, bold question (TMP rich text), blank line, then the settings
         // sentence and the English-only sentence. change_anytime_text_1 goes through string.Format
         // too, so braces there would also throw.
-        var _headIntroText = head_intro[default_lang] + "\n\n<b>" + head_question[default_lang] + "</b>\n\n" + string.Format(change_anytime_text_1[default_lang]) + ' ' + noPersonalizedAdsText;
+        var headIntroText = head_intro[consentLanguage] + "\n\n<b>" + head_question[consentLanguage] + "</b>\n\n" + string.Format(change_anytime_text_1[consentLanguage]) + ' ' + noPersonalizedAdsText;
         // The rich text tag draws sprite 0 of the text's sprite asset before the title.
         title_Text.text = "<sprite=0> " + titleText;
-        headIntro_Text.text = _headIntroText;
+        headIntro_Text.text = headIntroText;
         // All five text fields must be assigned in the Inspector, or these assignments throw
         // NullReferenceException.
-        btn0_Text.text = btn0[default_lang];
-        btn1_Text.text = btn1[default_lang];
-        btn2_Text.text = btn2[default_lang];    
+        btn0_Text.text = btn0[consentLanguage];
+        btn1_Text.text = btn1[consentLanguage];
+        btn2_Text.text = btn2[consentLanguage];    
     }    
     
     

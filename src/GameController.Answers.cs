@@ -161,17 +161,17 @@ public partial class GameController : MonoBehaviour {
 		} else {
 			elementResponse = q_TextInput_InputField_Basic.GetComponent<InputField>().text.Split(' ')[0];
 		}
-		string s = elementResponse.Trim().ToLower();
+		string typedAnswer = elementResponse.Trim().ToLower();
 		PeriodicTable.Element inputElement = null;
 		if ((currentGameType == atomicNumberToName) || currentGameType == atomicWeightToName) {
 			bool nameCorrect = false;
 			// Name or symbol are both accepted in these two game types, while atomicSymbolToName
 			// below accepts only a name, since the symbol is the question there.
-			if (s == GetLocalizedElementName(currentElement.AtomicNumber, false).ToLower() || s == (currentElement.AtomicSymbol.ToLower())) {	// Eng or Russian
+			if (typedAnswer == GetLocalizedElementName(currentElement.AtomicNumber, false).ToLower() || typedAnswer == (currentElement.AtomicSymbol.ToLower())) {	// Eng or Russian
 				nameCorrect = true;
-			} else if (currentLanguage == arabic && s == ElementTranslations.elementsArabic[currentElement.AtomicNumber - 1].ToLower()) {							// Arabic
+			} else if (currentLanguage == arabic && typedAnswer == ElementTranslations.elementsArabic[currentElement.AtomicNumber - 1].ToLower()) {							// Arabic
 				nameCorrect = true;
-			} else if ((PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames.ContainsKey(currentLanguage.name)) && (PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames[currentLanguage.name].ToLower()) == s) {
+			} else if ((PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames.ContainsKey(currentLanguage.name)) && (PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames[currentLanguage.name].ToLower()) == typedAnswer) {
 				nameCorrect = true;
 			}
 			if (nameCorrect == true) {
@@ -179,11 +179,11 @@ public partial class GameController : MonoBehaviour {
 			}
 		} else if (currentGameType == atomicSymbolToName) {
 			bool nameCorrect = false;
-			if (s == GetLocalizedElementName(currentElement.AtomicNumber, false).ToLower()) {	// Eng or Russian
+			if (typedAnswer == GetLocalizedElementName(currentElement.AtomicNumber, false).ToLower()) {	// Eng or Russian
 				nameCorrect = true;
-			} else if (currentLanguage == arabic && s == ElementTranslations.elementsArabic[currentElement.AtomicNumber - 1].ToLower()) {							// Arabic
+			} else if (currentLanguage == arabic && typedAnswer == ElementTranslations.elementsArabic[currentElement.AtomicNumber - 1].ToLower()) {							// Arabic
 				nameCorrect = true;
-			} else if ((PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames.ContainsKey(currentLanguage.name)) && (PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames[currentLanguage.name].ToLower()) == s) {
+			} else if ((PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames.ContainsKey(currentLanguage.name)) && (PeriodicTable.Elements[currentElement.AtomicNumber - 1].AlternativeAtomicNames[currentLanguage.name].ToLower()) == typedAnswer) {
 				nameCorrect = true;
 			}
 			if (nameCorrect == true) {
@@ -200,13 +200,13 @@ public partial class GameController : MonoBehaviour {
 				allAcceptableNames.Add(atomicNumberAsString_ArabicFixer);
 			}
 			foreach (string acceptableName in allAcceptableNames) {
-				if (s == acceptableName) {
+				if (typedAnswer == acceptableName) {
 					inputElement = currentElement;
 					break;
 				}
 			}
 		} else if (currentGameType == nameToAtomicSymbol) {
-			if (s == currentElement.AtomicSymbol.ToLower()) {
+			if (typedAnswer == currentElement.AtomicSymbol.ToLower()) {
 				inputElement = currentElement;
 			}
 		} else if (currentGameType == nameToAtomicWeight) {
@@ -225,7 +225,7 @@ public partial class GameController : MonoBehaviour {
 					allAcceptableNames.Add(atomicWeightAsStringWithBrackets_ArabicFixer);
 				}
 				foreach (string acceptableName in allAcceptableNames) {
-					if (s == acceptableName) {
+					if (typedAnswer == acceptableName) {
 						inputElement = currentElement;
 						break;
 					}
@@ -254,7 +254,7 @@ public partial class GameController : MonoBehaviour {
 					}
 
 					foreach (string acceptableName in allAcceptableNames) {
-						if (s == acceptableName) {
+						if (typedAnswer == acceptableName) {
 							inputElement = currentElement;
 							break;
 						}
@@ -272,8 +272,8 @@ public partial class GameController : MonoBehaviour {
 		// The arabic translation is applied AFTER all parsing so parsing is consistent. 
 		// ArabicSupport library often doesn't give correct responses with arabic <--> english comparison
 		if (currentLanguage == arabic) {
-			// MostRecentTextInput keeps the first word as typed, not the trimmed, lower-case s, so
-			// the result display shows what the player actually entered.
+			// MostRecentTextInput keeps the first word as typed, not the trimmed, lower-case
+			// typedAnswer, so the result display shows what the player actually entered.
 			inputElement.MostRecentTextInput = ArabicFixer.Fix(elementResponse);
 		} else {
 			inputElement.MostRecentTextInput = elementResponse;

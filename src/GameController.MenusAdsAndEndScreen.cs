@@ -545,9 +545,9 @@ public partial class GameController : MonoBehaviour
 		if (canClickButtons && canStartQuiz)
 		{
 			int menuToLoad = 0;
-			int levelNum = m4_Scroller.GetComponent<ScrollSnapRect>()._currentPage;
+			int levelPage = m4_Scroller.GetComponent<ScrollSnapRect>()._currentPage;
 
-			currentLevel = levels[levelNum];
+			currentLevel = levels[levelPage];
 
 			// If this is the custom game mode...
 			if (currentLevel.levelNum == 0)
@@ -558,7 +558,7 @@ public partial class GameController : MonoBehaviour
 			else
 			{
 				menuToLoad = 0;
-				currentLevel = levels[levelNum];
+				currentLevel = levels[levelPage];
 			}
 
 			StartCoroutine(ShowMenu(menuToLoad, ButtonTransition.Large, m4_Start_Button));
@@ -596,7 +596,7 @@ public partial class GameController : MonoBehaviour
 	}
 	#endregion
 
-	#region Menu 10 Funtions
+	#region Menu 10 Functions
 	public void ClickSelectMenu10()
 	{
 		if (canClickButtons && canStartQuiz)
@@ -640,7 +640,7 @@ public partial class GameController : MonoBehaviour
 		}
 
 		Level.PeriodicTableSpecs customLevel = new Level.PeriodicTableSpecs(
-			type: 0,
+			levelNum: 0,
 			questions: elementList.ToArray());
 
 		currentLevel = customLevel;

@@ -76,7 +76,7 @@ public partial class GameController : MonoBehaviour
 			} 
 			else if (periodicTableIndex == 1) 
 			{
-				//Only update score if it's the first periodic table
+				//Only update score if it's the second periodic table
 				periodicElement.MenuElementCustom_PastScoreText.text = percentStr;
 			}
 		}
@@ -198,38 +198,38 @@ public partial class GameController : MonoBehaviour
 	/// The input runs from 0 to 1. Exactly 0 and exactly 1 use the fixed light colors; values in
 	/// between blend from red through orange to green.
 	/// </summary>
-	private Color ColorDependingOnPercent(float deci)
+	private Color ColorDependingOnPercent(float fractionCorrect)
 	{
 		Color outputColor;
 
-		if (deci == 0f) 
+		if (fractionCorrect == 0f) 
 		{
 			outputColor = lightRed;
 			return outputColor;
 		} 
-		else if (deci == 1f) 
+		else if (fractionCorrect == 1f) 
 		{
 			outputColor = lightGreen;
 			return outputColor;
 		} 
-		else if (deci < 0.5f) 
+		else if (fractionCorrect < 0.5f) 
 		{
 			//Yellow/Orange = 0.5
 			//Red = 0
 
-			float second = 0.75f + (deci / 2);
+			float green = 0.75f + (fractionCorrect / 2);
 			// Red stays 1 while green rises from 0.75 toward 1, so 0.2 gives (1, 0.85, 0.5).
-			outputColor = new Color (1f, second, 0.5f, 1f);
+			outputColor = new Color (1f, green, 0.5f, 1f);
 			return outputColor;
 		} 
-		else if (deci >= 0.5f) 
+		else if (fractionCorrect >= 0.5f) 
 		{
 			//Yellow/Orange = 0.5
 			//Green = 1
 
-			float first = 1.00f - ((deci - 0.5f) / 2);
+			float red = 1.00f - ((fractionCorrect - 0.5f) / 2);
 			// Green stays 1 while red falls from 1 to 0.75, so 0.8 gives (0.85, 1, 0.5).
-			outputColor = new Color (first, 1f, 0.5f, 1f);
+			outputColor = new Color (red, 1f, 0.5f, 1f);
 			return outputColor;
 		} 
 		else 
@@ -506,9 +506,8 @@ public partial class GameController : MonoBehaviour
 				currentPage = m4_Scroller.GetComponent<ScrollSnapRect> ()._currentPage;
 			}
 
-			Level.PeriodicTableSpecs currentLevel = levels [currentPage];
-			int levelNum = levels [currentPage].levelNum;
-			string highScoreID = getCurrentHighScoreID (currentLevel);
+			Level.PeriodicTableSpecs pageLevel = levels [currentPage];
+			string highScoreID = getCurrentHighScoreID (pageLevel);
 			if (PlayerPrefs.HasKey (highScoreID)) {
 				int[] currentHighScore = getHighScore (highScoreID);
 				// The high score array holds correct, wrong and seconds. If both counts are 0 this
@@ -530,7 +529,7 @@ public partial class GameController : MonoBehaviour
 				}
 
 				//Since the beginner has a special case besides the standard %xx
-				if (levelNum == 0) 
+				if (pageLevel.levelNum == 0) 
 				{
 					// Level 0 shows a raw count such as "7/10" instead of a percent.
 					m4_HighScore_Percent.GetComponent<TextMeshProUGUI> ().text = "" + currentHighScore [0] + "/" + (currentHighScore [0] + currentHighScore [1]);

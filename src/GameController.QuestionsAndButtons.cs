@@ -68,8 +68,8 @@ public partial class GameController : MonoBehaviour
 
     private void InitializeInputFields()
     {
-        int screenWidthInPixels = PixelConversion.ConvertPixelsToDP(Screen.width);
-        Debug.Log("Screen width: " + screenWidthInPixels + " dp");
+        int screenWidthInDP = PixelConversion.ConvertPixelsToDP(Screen.width);
+        Debug.Log("Screen width: " + screenWidthInDP + " dp");
 
         q_TextInput_InputField_Basic.GetComponent<InputField>().shouldHideMobileInput = false;
         q_TextInput_InputField_TMPro.GetComponent<TMP_InputField>().shouldHideMobileInput = false;
@@ -283,21 +283,21 @@ public partial class GameController : MonoBehaviour
         // shown, so only one option per mass number stays.
         if (currentGameType == atomicWeightToName || currentGameType == nameToAtomicWeight)
         {
-            bool ekContained = false;
-            bool eoContained = false;
-            bool tsContained = false;
+            bool mass247Contained = false;
+            bool mass270Contained = false;
+            bool mass294Contained = false;
             int temporaryShuffledMultipleChoiceCount = numOfMultipleChoiceOptions;
             int otherMultipleChoiceElementsCount = 0;
-            PeriodicTable.Element thisPTE = PeriodicTable.Elements[thisElementID - 1];
+            PeriodicTable.Element correctElement = PeriodicTable.Elements[thisElementID - 1];
 
-            if (thisPTE.MassNumber == 247) { ekContained = true; }
-            else if(thisPTE.MassNumber == 270) { eoContained = true; }
-            else if(thisPTE.MassNumber == 294) { tsContained = true; }
+            if (correctElement.MassNumber == 247) { mass247Contained = true; }
+            else if(correctElement.MassNumber == 270) { mass270Contained = true; }
+            else if(correctElement.MassNumber == 294) { mass294Contained = true; }
 
             // check for options with equal massNumber
             for (int n = 0; n < shuffledMultipleChoiceIDsListTruncated.Count(); n++)
             {
-                PeriodicTable.Element iElement = PeriodicTable.Elements[shuffledMultipleChoiceIDsListTruncated[n] - 1];
+                PeriodicTable.Element optionElement = PeriodicTable.Elements[shuffledMultipleChoiceIDsListTruncated[n] - 1];
                 bool goodOption = false;
                 // A rejected option is swapped for the next candidate: first the leftover tail of
                 // the full shuffled list, then unused shuffled extras, then
@@ -305,35 +305,35 @@ public partial class GameController : MonoBehaviour
                 // yet taken. The correct element itself is never replaced.
                 while(!goodOption)
                 {
-                    if(iElement.AtomicNumber != thisPTE.AtomicNumber) // if they're not the same element
+                    if(optionElement.AtomicNumber != correctElement.AtomicNumber) // if they're not the same element
                     {
-                        if (iElement.MassNumber == 247 && ekContained == true || iElement.MassNumber == 270 && eoContained == true || iElement.MassNumber == 294 && tsContained == true)
+                        if (optionElement.MassNumber == 247 && mass247Contained == true || optionElement.MassNumber == 270 && mass270Contained == true || optionElement.MassNumber == 294 && mass294Contained == true)
                         {
                             if (temporaryShuffledMultipleChoiceCount < shuffledMultipleChoiceIDsList.Count())
                             {
-                                iElement = PeriodicTable.Elements[shuffledMultipleChoiceIDsList[temporaryShuffledMultipleChoiceCount] - 1];
+                                optionElement = PeriodicTable.Elements[shuffledMultipleChoiceIDsList[temporaryShuffledMultipleChoiceCount] - 1];
                                 temporaryShuffledMultipleChoiceCount++;
                             }
                             else if (possibleMultipleChoiceElementsCount < shuffledMultipleChoiceList.Count())
                             {
-                                iElement = PeriodicTable.Elements[shuffledMultipleChoiceList[possibleMultipleChoiceElementsCount] - 1];
+                                optionElement = PeriodicTable.Elements[shuffledMultipleChoiceList[possibleMultipleChoiceElementsCount] - 1];
                                 possibleMultipleChoiceElementsCount++;
                             }
                             else
                             {
-                                iElement = PeriodicTable.Elements[otherMultipleChoiceElements[otherMultipleChoiceElementsCount] - 1];
+                                optionElement = PeriodicTable.Elements[otherMultipleChoiceElements[otherMultipleChoiceElementsCount] - 1];
                                 otherMultipleChoiceElementsCount++;
                             }
                             continue;
                         }
                     }
-                    shuffledMultipleChoiceIDsListTruncated[n] = iElement.AtomicNumber;
+                    shuffledMultipleChoiceIDsListTruncated[n] = optionElement.AtomicNumber;
                     goodOption = true;
                 }
 
-                if (iElement.MassNumber == 247) { ekContained = true; }
-                else if (iElement.MassNumber == 270) { eoContained = true; }
-                else if (iElement.MassNumber == 294) { tsContained = true; }
+                if (optionElement.MassNumber == 247) { mass247Contained = true; }
+                else if (optionElement.MassNumber == 270) { mass270Contained = true; }
+                else if (optionElement.MassNumber == 294) { mass294Contained = true; }
             }
         }
 
@@ -966,7 +966,7 @@ public partial class GameController : MonoBehaviour
         string previousScores = PlayerPrefs.GetString(scoreID);
         string[] splitScoreStrings = previousScores.Split(':');
 
-        int x = 0;
+        int entryCount = 0;
         string changedString = string.Empty;
         if (isCorrect)
         {
@@ -978,11 +978,11 @@ public partial class GameController : MonoBehaviour
             changedString = changedString + "0" + ":";
             currentElement.IsMostRecentlyCorrect = false;
         }
-        foreach (string i in splitScoreStrings)
+        foreach (string previousScore in splitScoreStrings)
         {
-            x += 1;
-            if(i.Length>0) { changedString = changedString + i + ":"; }
-            if (x == 9) { break; }
+            entryCount += 1;
+            if(previousScore.Length>0) { changedString = changedString + previousScore + ":"; }
+            if (entryCount == 9) { break; }
         }
 
         PlayerPrefs.SetString(scoreID, changedString);

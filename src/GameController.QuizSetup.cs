@@ -177,10 +177,10 @@ public partial class GameController : MonoBehaviour
     {
         // The zoom preference is stored per level under "zoomSetting:Level" plus the level number.
         // A missing key defaults to 1, which means showing the full table.
-        int lvlSettingTest = currentLevel.levelNum;
+        int levelNum = currentLevel.levelNum;
         int defaultZoomVal = 1;
-        int lvlSetting = PlayerPrefs.GetInt("zoomSetting:Level" + lvlSettingTest, defaultZoomVal);
-        if (lvlSetting == 1)
+        int zoomSetting = PlayerPrefs.GetInt("zoomSetting:Level" + levelNum, defaultZoomVal);
+        if (zoomSetting == 1)
         {
             return true;
         }
@@ -315,64 +315,65 @@ public partial class GameController : MonoBehaviour
         }
         List<int> excludedColumns = new List<int>();
         List<int> excludedRows = new List<int>();
-        bool updatedRow1 = true;
-        bool updatedCol1 = true;
-        int r1 = -1;
+        bool previousColumnEmpty = true;
+        bool previousRowEmpty = true;
+        int spacerColumn = -1;
         // Empty columns before the first used column are all excluded. Inside a gap, the first
         // empty column is kept as a one-column spacer and the rest are excluded. All trailing
-        // empty columns are excluded, with r1 adding the first of them after the loop. For
-        // example, with used columns 1–2 and 13–18, column 3 is kept and columns 4–12 are hidden.
+        // empty columns are excluded, with spacerColumn adding the first of them after the loop.
+        // For example, with used columns 1–2 and 13–18, column 3 is kept and columns 4–12 are
+        // hidden.
         for (int i = 0; i < includedColumns.Length; i++)
         {
             if (!includedColumns[i])
             {
-                if (updatedRow1)
+                if (previousColumnEmpty)
                 {
                     excludedColumns.Add(i + 1);
                 }
                 else
                 {
-                    r1 = i + 1;
+                    spacerColumn = i + 1;
                 }
-                updatedRow1 = true;
+                previousColumnEmpty = true;
             }
             else
             {
-                updatedRow1 = false;
-                r1 = -1;
+                previousColumnEmpty = false;
+                spacerColumn = -1;
             }
         }
-        if (r1 != -1)
+        if (spacerColumn != -1)
         {
-            excludedColumns.Add(r1);
+            excludedColumns.Add(spacerColumn);
         }
 
-        int c1 = -1;
+        int spacerRow = -1;
         // Rows use the same rule as columns: drop leading and trailing empty rows, and keep one
         // spacer row inside each gap.
         for (int i = 0; i < includedRows.Length; i++)
         {
             if (!includedRows[i])
             {
-                if (updatedCol1)
+                if (previousRowEmpty)
                 {
                     excludedRows.Add(i + 1);
                 }
                 else
                 {
-                    c1 = i + 1;
+                    spacerRow = i + 1;
                 }
-                updatedCol1 = true;
+                previousRowEmpty = true;
             }
             else
             {
-                updatedCol1 = false;
-                c1 = -1;
+                previousRowEmpty = false;
+                spacerRow = -1;
             }
         }
-        if (c1 != -1)
+        if (spacerRow != -1)
         {
-            excludedRows.Add(c1);
+            excludedRows.Add(spacerRow);
         }
 
         //Makes sure element boxes are uniform in size and spacing (basically, zooms in to fill screen)

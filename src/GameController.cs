@@ -525,7 +525,7 @@ public partial class GameController : MonoBehaviour {
 
         //Initialize the Quizzes (also the quiz menus)
         canvases = new Canvas[] { menu0_quiz, menu1, menu2, menu3, menu4, menu5_IAP, menu6_end, menu7_languageSettings, menu8_settings, menu9_adConsent, menu10_custom, m11_pastResultsCanvas, q_Objects };
-        PeriodicTable.InitalizePeriodicTables(periodicTablePrefab, m4_periodicTableMenuStandardParent, m4_periodicTableMenuCustomParent, q_periodicTableQuizParent, periodicTableBackgroundPrefab);
+        PeriodicTable.InitializePeriodicTables(periodicTablePrefab, m4_periodicTableMenuStandardParent, m4_periodicTableMenuCustomParent, q_periodicTableQuizParent, periodicTableBackgroundPrefab);
 
         //Initialize Game Language Objects
         english = new GameLanguage(m7_english, name: "English", localeID: 1, decimalCategory: GameLanguage.DecimalCategory.point);

@@ -567,33 +567,33 @@ public class GameTranslations : MonoBehaviour
         }
 
         // A fixed index into PeriodicTable.Elements. It must stay within the bounds of that array.
-        PeriodicTable.Element currentElement = PeriodicTable.Elements[78];
+        PeriodicTable.Element sampleElement = PeriodicTable.Elements[78];
 
         // Symbols are written unchanged in every language, while names and numbers go through the
         // localizing helpers.
-        nameToAtomicNumber_AtomicSymbol_Text.text = currentElement.AtomicSymbol;
-        nameToAtomicNumber_AtomicName_Text.text = gameController.GetLocalizedElementName(currentElement.AtomicNumber, false);
-        nameToAtomicNumber_AtomicNumber_Text.text = GetLocalizedAtomicNumberForGraphic(currentElement);
+        nameToAtomicNumber_AtomicSymbol_Text.text = sampleElement.AtomicSymbol;
+        nameToAtomicNumber_AtomicName_Text.text = gameController.GetLocalizedElementName(sampleElement.AtomicNumber, false);
+        nameToAtomicNumber_AtomicNumber_Text.text = GetLocalizedAtomicNumberForGraphic(sampleElement);
 
-        nameToAtomicSymbol_AtomicName_Text.text = gameController.GetLocalizedElementName(currentElement.AtomicNumber, false);
-        nameToAtomicSymbol_AtomicSymbol_Text.text = currentElement.AtomicSymbol;
+        nameToAtomicSymbol_AtomicName_Text.text = gameController.GetLocalizedElementName(sampleElement.AtomicNumber, false);
+        nameToAtomicSymbol_AtomicSymbol_Text.text = sampleElement.AtomicSymbol;
 
-        nameToAtomicWeight_AtomicSymbol_Text.text = currentElement.AtomicSymbol;
-        nameToAtomicWeight_AtomicName_Text.text = gameController.GetLocalizedElementName(currentElement.AtomicNumber, false);
+        nameToAtomicWeight_AtomicSymbol_Text.text = sampleElement.AtomicSymbol;
+        nameToAtomicWeight_AtomicName_Text.text = gameController.GetLocalizedElementName(sampleElement.AtomicNumber, false);
         // The weight string comes from GameController's own localizer, not from
         // GetLocalizedAtomicNumberForGraphic.
-        nameToAtomicWeight_AtomicWeight_Text.text = gameController.GetLocalizedAtomicWeightString(currentElement, false);
+        nameToAtomicWeight_AtomicWeight_Text.text = gameController.GetLocalizedAtomicWeightString(sampleElement, false);
 
-        atomicNumberToName_AtomicNumber_Text.text = GetLocalizedAtomicNumberForGraphic(currentElement);
-        atomicNumberToName_AtomicSymbol_Text.text = currentElement.AtomicSymbol;
-        atomicNumberToName_AtomicName_Text.text = gameController.GetLocalizedElementName(currentElement.AtomicNumber, false);
+        atomicNumberToName_AtomicNumber_Text.text = GetLocalizedAtomicNumberForGraphic(sampleElement);
+        atomicNumberToName_AtomicSymbol_Text.text = sampleElement.AtomicSymbol;
+        atomicNumberToName_AtomicName_Text.text = gameController.GetLocalizedElementName(sampleElement.AtomicNumber, false);
 
-        atomicSymbolToName_AtomicSymbol_Text.text = currentElement.AtomicSymbol;
-        atomicSymbolToName_AtomicName_Text.text = gameController.GetLocalizedElementName(currentElement.AtomicNumber, false);
+        atomicSymbolToName_AtomicSymbol_Text.text = sampleElement.AtomicSymbol;
+        atomicSymbolToName_AtomicName_Text.text = gameController.GetLocalizedElementName(sampleElement.AtomicNumber, false);
 
-        atomicWeightToName_AtomicWeight_Text.text = gameController.GetLocalizedAtomicWeightString(currentElement, false);
-        atomicWeightToName_AtomicSymbol_Text.text = currentElement.AtomicSymbol;
-        atomicWeightToName_AtomicName_Text.text = gameController.GetLocalizedElementName(currentElement.AtomicNumber, false);
+        atomicWeightToName_AtomicWeight_Text.text = gameController.GetLocalizedAtomicWeightString(sampleElement, false);
+        atomicWeightToName_AtomicSymbol_Text.text = sampleElement.AtomicSymbol;
+        atomicWeightToName_AtomicName_Text.text = gameController.GetLocalizedElementName(sampleElement.AtomicNumber, false);
     }
 
     /// <summary>

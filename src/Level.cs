@@ -6,9 +6,9 @@ public class Level
         public int levelNum;
         public int[] questions;
 
-        public PeriodicTableSpecs(int type, int[] questions)
+        public PeriodicTableSpecs(int levelNum, int[] questions)
         {
-            levelNum = type;
+            this.levelNum = levelNum;
             this.questions = questions;
         }
     }

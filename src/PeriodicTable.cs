@@ -27,7 +27,7 @@ public class PeriodicTable : MonoBehaviour
     public static Category NobleGas { get; set; }
     public static Category Unclassified { get; set; }
 
-    public static void InitalizePeriodicTables(GameObject periodicTablePrefab, GameObject periodicTableMenuOddParent, GameObject periodicTableMenuEvenParent, GameObject periodicTableQuizParent, GameObject periodicTableBackgroundPrefab)
+    public static void InitializePeriodicTables(GameObject periodicTablePrefab, GameObject periodicTableMenuStandardParent, GameObject periodicTableMenuCustomParent, GameObject periodicTableQuizParent, GameObject periodicTableBackgroundPrefab)
     {
         // Every Element and every button handler below reaches the controller through this static
         // field, so it must be set before anything else runs.
@@ -41,11 +41,11 @@ public class PeriodicTable : MonoBehaviour
         InitializeElements();
         InitializeMassNumbers();
 
-        PeriodicTableMenuStandard = Instantiate(periodicTablePrefab, periodicTableMenuOddParent.transform);
+        PeriodicTableMenuStandard = Instantiate(periodicTablePrefab, periodicTableMenuStandardParent.transform);
         // Each background is instantiated before the table that shares its parent, so it comes
         // earlier in sibling order and is drawn behind that table.
-        GameObject thisPeriodicTableMenuBackground = Instantiate(periodicTableBackgroundPrefab, periodicTableMenuEvenParent.transform);
-        PeriodicTableMenuCustom = Instantiate(periodicTablePrefab, periodicTableMenuEvenParent.transform);
+        GameObject thisPeriodicTableMenuBackground = Instantiate(periodicTableBackgroundPrefab, periodicTableMenuCustomParent.transform);
+        PeriodicTableMenuCustom = Instantiate(periodicTablePrefab, periodicTableMenuCustomParent.transform);
         PeriodicTableQuizBackground = Instantiate(periodicTableBackgroundPrefab, periodicTableQuizParent.transform);
         PeriodicTableQuiz = Instantiate(periodicTablePrefab, periodicTableQuizParent.transform);
 
@@ -465,9 +465,9 @@ public class PeriodicTable : MonoBehaviour
 
     private static void InitializeElementGameObjects(GameObject thisPeriodicTable, int periodicTableIndex)
     {
-        int thisCompareNumber = 0;
-        int quizRowTotal = 0;
-        int quizEmptyBlockColumnTotal = 0;
+        int cellNumber = 0;
+        int quizRow = 0;
+        int quizEmptyBlockColumn = 0;
 
         Transform periodicTable = thisPeriodicTable.transform.GetChild(0);
 
@@ -483,10 +483,10 @@ public class PeriodicTable : MonoBehaviour
             // Counts cells one-based so that the first cell of every 18-wide grid row gives
             // remainder 1: cells 1, 19, 37 start rows 1, 2, 3. This only matches the layout if the
             // prefab lists all cells, gaps included, in row-major order.
-            thisCompareNumber += 1;
-            if (thisCompareNumber % 18 == 1)
+            cellNumber += 1;
+            if (cellNumber % 18 == 1)
             {
-                quizRowTotal += 1;
+                quizRow += 1;
             }
 
             GameObject thisElementBlock = periodicTable.GetChild(i).gameObject;
@@ -577,15 +577,15 @@ public class PeriodicTable : MonoBehaviour
                         // Column of a gap cell inside its 18-wide row. For example, cell 20 gives
                         // 20 % 18 = 2 (column 2), and cell 36 gives 0, which is mapped to column
                         // 18.
-                        quizEmptyBlockColumnTotal = thisCompareNumber % 18;
-                        if (quizEmptyBlockColumnTotal == 0)
+                        quizEmptyBlockColumn = cellNumber % 18;
+                        if (quizEmptyBlockColumn == 0)
                         {
-                            quizEmptyBlockColumnTotal = 18;
+                            quizEmptyBlockColumn = 18;
                         }
 
                         // Only the quiz table records gap cells. The list is created once before
                         // the three tables are built, so calling this again would add duplicates.
-                        EmptyBlock thisEmptyBlock = new EmptyBlock(thisElementBlock, quizEmptyBlockColumnTotal, quizRowTotal);
+                        EmptyBlock thisEmptyBlock = new EmptyBlock(thisElementBlock, quizEmptyBlockColumn, quizRow);
                         EmptyBlocks.Add(thisEmptyBlock);
                     }
                     break;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// Jobs 8-16: past results, settings, purchase, consent, rating, back, autoplay and the tools.
+// Past results, settings, purchase, consent, rating, back, autoplay and the tools.
 public class MenuJobsTest : GameTest
 {
     [Fact]

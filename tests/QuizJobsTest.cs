@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-7: start-up, choosing a quiz, the three formats, the end screen and the custom quiz.
+// Start-up, choosing a quiz, the three formats, the end screen and the custom quiz.
 public class QuizJobsTest : GameTest
 {
     private static int Page(string scroller) => Scene.Find(scroller).GetComponent<ScrollSnapRect>()._currentPage;

@@ -4,7 +4,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-// The rules the jobs rest on: number formats, typed answers, high scores, the answer history, the
+// The rules the quizzes rest on: number formats, typed answers, high scores, the answer history, the
 // zoomed table and the multiple-choice options.
 public class RulesTest : GameTest
 {

@@ -19,25 +19,25 @@ namespace ArabicSupport
 			// Words whose middle character has a lower-case form, such as Latin letters, are kept
 			// as they are. Each run of other words before one is shaped as a block.
 			string[] words = str.Split(' ');
-			string rt = string.Empty;
-			string tr = string.Empty;
+			string result = string.Empty;
+			string wordsToShape = string.Empty;
 
 			foreach (string value in words) {
 				// Middle character index: a length of 3 gives index 1.
 				if (value.Length > 0 && Char.IsLower(value.ToLower()[value.Length / 2])) {
-					rt += Fix(tr)+value+" ";
-					tr = string.Empty;
+					result += Fix(wordsToShape)+value+" ";
+					wordsToShape = string.Empty;
 				}
 				else {
-					tr += value + " ";
+					wordsToShape += value + " ";
 				}
 			}
 
-			if (tr != string.Empty) {
-				rt += Fix(tr);
+			if (wordsToShape != string.Empty) {
+				result += Fix(wordsToShape);
 			}
 
-			return rt;
+			return result;
 		}
 
 		public static string Fix (string str, bool showTashkeel, bool  useHinduNumbers)
