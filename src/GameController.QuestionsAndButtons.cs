@@ -170,15 +170,15 @@ public partial class GameController : MonoBehaviour
 
 
 
-        int temporaryNumberOfMultipleChoiceOptions;
+        int numOfExtraOptionsNeeded;
         if (currentQuestionNum == 1)
         {
             // elementRange is the span of atomic numbers the level covers. For example, level
             // elements 3 to 10 give a range of 7.
             int elementRange = Mathf.Abs(highestOption - lowestOption);
-            int lowestOptionCopy = lowestOption;
-            int lowestOptionCopy2 = lowestOption;
-            int highestOptionCopy = highestOption;
+            int downwardCursor = lowestOption;
+            int gapCursor = lowestOption;
+            int upwardCursor = highestOption;
             possibleMultipleChoiceElements = new List<int>();
             additionalPossibleMultipleChoiceElements = new List<int>();
             Debug.Log("lowestOption: " + lowestOption);
@@ -186,11 +186,11 @@ public partial class GameController : MonoBehaviour
             Debug.Log("elementRange: " + elementRange);
 
 
-            // Every level element is a candidate. The temporary count is how many extra options
-            // are still needed. For example, 4 widgets and 3 level elements need 1 extra, while 6
+            // Every level element is a candidate. numOfExtraOptionsNeeded is how many extra
+            // options are still needed. For example, 4 widgets and 3 level elements need 1 extra, while 6
             // level elements give -2, which means no padding.
             foreach (int id in elementsInThisRange) { possibleMultipleChoiceElements.Add(id); }
-            temporaryNumberOfMultipleChoiceOptions = numOfMultipleChoiceOptions - possibleMultipleChoiceElements.Count();
+            numOfExtraOptionsNeeded = numOfMultipleChoiceOptions - possibleMultipleChoiceElements.Count();
 
             int possibleMultipleChoiceElementsLengthCount = 0;
             // This runs once per table element, so at most that many candidates are produced. It
@@ -205,21 +205,21 @@ public partial class GameController : MonoBehaviour
                 // of the two went higher.
                 if (possibleMultipleChoiceElementsLengthCount < elementRange)
                 {
-                    lowestOptionCopy2++;
-                    if (!elementsInThisRange.Contains(lowestOptionCopy2))
+                    gapCursor++;
+                    if (!elementsInThisRange.Contains(gapCursor))
                     {
-                        newElement = lowestOptionCopy2;
+                        newElement = gapCursor;
                     }
                 }
-                else if (lowestOptionCopy == 1)
+                else if (downwardCursor == 1)
                 {
-                    highestOptionCopy = Math.Max(highestOptionCopy, lowestOptionCopy2) + 1;
-                    newElement = highestOptionCopy;
+                    upwardCursor = Math.Max(upwardCursor, gapCursor) + 1;
+                    newElement = upwardCursor;
                 }
                 else
                 {
-                    lowestOptionCopy--;
-                    newElement = lowestOptionCopy;
+                    downwardCursor--;
+                    newElement = downwardCursor;
                 }
 
                 if (newElement != -1)
@@ -227,7 +227,7 @@ public partial class GameController : MonoBehaviour
                     // Candidates beyond the number needed go to otherMultipleChoiceElements, the
                     // last-resort source for replacing same-mass duplicates. That list is never
                     // cleared here, so entries from earlier levels stay in it.
-                    if (possibleMultipleChoiceElementsLengthCount < temporaryNumberOfMultipleChoiceOptions)
+                    if (possibleMultipleChoiceElementsLengthCount < numOfExtraOptionsNeeded)
                     {
                         additionalPossibleMultipleChoiceElements.Add(newElement);
                         possibleMultipleChoiceElementsLengthCount++;
@@ -243,18 +243,18 @@ public partial class GameController : MonoBehaviour
         {
             // On later questions the pools from question 1 are reused, so only the shortfall count
             // is recomputed.
-            temporaryNumberOfMultipleChoiceOptions = numOfMultipleChoiceOptions - possibleMultipleChoiceElements.Count();
+            numOfExtraOptionsNeeded = numOfMultipleChoiceOptions - possibleMultipleChoiceElements.Count();
         }
 
 
         int possibleMultipleChoiceElementsCount = 0;
-        // Only the first temporaryNumberOfMultipleChoiceOptions shuffled extras are used as
-        // padding. Any that remain are a fallback source for the mass-number dedupe further down.
+        // Only the first numOfExtraOptionsNeeded shuffled extras are used as padding. Any that
+        // remain are a fallback source for the mass-number dedupe further down.
         int[] shuffledMultipleChoiceList = shuffleNumbers(additionalPossibleMultipleChoiceElements.ToArray());
         // The counter is declared outside the loop because the dedupe loop below reads it to
-        // continue from the next unused shuffled extra. If the temporary count is zero or
+        // continue from the next unused shuffled extra. If the extra count is zero or
         // negative, no padding is added.
-        for (; possibleMultipleChoiceElementsCount < temporaryNumberOfMultipleChoiceOptions; possibleMultipleChoiceElementsCount++)
+        for (; possibleMultipleChoiceElementsCount < numOfExtraOptionsNeeded; possibleMultipleChoiceElementsCount++)
         {
             elementsInThisRange.Add(shuffledMultipleChoiceList[possibleMultipleChoiceElementsCount]);
         }
@@ -286,7 +286,7 @@ public partial class GameController : MonoBehaviour
             bool mass247Contained = false;
             bool mass270Contained = false;
             bool mass294Contained = false;
-            int temporaryShuffledMultipleChoiceCount = numOfMultipleChoiceOptions;
+            int shuffledTailIndex = numOfMultipleChoiceOptions;
             int otherMultipleChoiceElementsCount = 0;
             PeriodicTable.Element correctElement = PeriodicTable.Elements[thisElementID - 1];
 
@@ -309,10 +309,10 @@ public partial class GameController : MonoBehaviour
                     {
                         if (optionElement.MassNumber == 247 && mass247Contained == true || optionElement.MassNumber == 270 && mass270Contained == true || optionElement.MassNumber == 294 && mass294Contained == true)
                         {
-                            if (temporaryShuffledMultipleChoiceCount < shuffledMultipleChoiceIDsList.Count())
+                            if (shuffledTailIndex < shuffledMultipleChoiceIDsList.Count())
                             {
-                                optionElement = PeriodicTable.Elements[shuffledMultipleChoiceIDsList[temporaryShuffledMultipleChoiceCount] - 1];
-                                temporaryShuffledMultipleChoiceCount++;
+                                optionElement = PeriodicTable.Elements[shuffledMultipleChoiceIDsList[shuffledTailIndex] - 1];
+                                shuffledTailIndex++;
                             }
                             else if (possibleMultipleChoiceElementsCount < shuffledMultipleChoiceList.Count())
                             {
